@@ -160,8 +160,8 @@ public class InputManager : MonoBehaviour
 			    Vector3     hPos = h.point + ray.direction*box.size.x*0.5f;
 
 		        Rigidbody rb = null; ze.RigidbodyClosestToPoint(ze.GetTransform(), hPos, ref rb);
-				if(PlayerManager.advData[(int)PlayerManager.eAdvPowerReady.SweepPower].bActive)
-				{ force *= PlayerManager.advData[(int)PlayerManager.eAdvPowerReady.SweepPower].iValue; }
+				if(PlayerManager.advData[(int)PlayerManager.eAdvTypes.HitHarder].bActive)
+				{ force *= PlayerManager.advData[(int)PlayerManager.eAdvTypes.HitHarder].iValue; }
 				rb.AddForceAtPosition(force,hPos);
 		        VFXManager.QueueVFX(VFXManager.eVFXtype.HitEffect2, rb.position-ray.direction*0.4f, Vector3.zero);
 		        SFXManager.PutPlayerForceHitSound(rb.position);
@@ -261,7 +261,7 @@ public class InputManager : MonoBehaviour
 		    if(!CheckInputOverGUITexture(ge.tex, vButton)) { break; }
 			
 			if (GameManager.sceneData.scene == SceneData.eScene.Sandbox)
-            { MenuManager.sceneNameToLoad = GameManager.GetSceneLoadName((int)SceneData.eScene.TheShed);
+            { MenuManager.sceneNameToLoad = GameManager.GetSceneLoadName((int)SceneData.eScene.MainMenu);
               MenuManager.ChangeCurrentScreen(MenuManager.eMenuScreen.Loading);
             }
 			else
@@ -687,7 +687,7 @@ public class InputManager : MonoBehaviour
 	  { GameManager.bInputEscapePressed = false;
 
         if(GameManager.sceneData.scene==SceneData.eScene.Sandbox)
-        { MenuManager.sceneNameToLoad = GameManager.GetSceneLoadName((int)SceneData.eScene.TheShed);
+        { MenuManager.sceneNameToLoad = GameManager.GetSceneLoadName((int)SceneData.eScene.MainMenu);
           MenuManager.ChangeCurrentScreen(MenuManager.eMenuScreen.Loading);
         }
         else
@@ -765,7 +765,7 @@ public class InputManager : MonoBehaviour
 	      case eHitType.Zombie:
 		    if(hitZombieObj.IsAlive())		  
 		    { if(stats.GetForce()<forceCost)
-		      { if(hitZombie.transform.name=="Head" || hitZombie.transform.name=="mixamorig:Head" || PlayerManager.advData[(int)PlayerManager.eAdvPowerReady.SweepPower].bActive) 	{ hitZombieObj.GetHit(true);  }
+		      { if(hitZombie.transform.name=="Head" || hitZombie.transform.name=="mixamorig:Head" || PlayerManager.advData[(int)PlayerManager.eAdvTypes.HitHarder].bActive) 	{ hitZombieObj.GetHit(true);  }
 		        else                                 											                                                { hitZombieObj.GetHit(false); } 
 		   	    VFXManager.QueueVFX(VFXManager.eVFXtype.HitEffect4, hitZombie.point-ray.direction*0.4f, Vector3.zero);
  		        SFXManager.PutPlayerNoForceHitSound(hitZombie.point);
@@ -773,7 +773,7 @@ public class InputManager : MonoBehaviour
 		      else if(PlayerManager.spell==PlayerManager.eSpells.Force)
 		      { hitZombieObj.Kill();
  		        float rPower = PlayerManager.spellData[(int)PlayerManager.spell].power;
-			    if(PlayerManager.advData[(int)PlayerManager.eAdvPowerReady.SweepPower].bActive) { rPower *= PlayerManager.advData[(int)PlayerManager.eAdvPowerReady.SweepPower].iValue; }
+			    if(PlayerManager.advData[(int)PlayerManager.eAdvTypes.HitHarder].bActive) { rPower *= PlayerManager.advData[(int)PlayerManager.eAdvTypes.HitHarder].iValue; }
 			    hitZombie.rigidbody.AddForceAtPosition((ray.direction+Vector3.up)*rPower,hitZombie.point);
     		    VFXManager.QueueVFX(VFXManager.eVFXtype.HitEffect2, hitZombie.point-ray.direction*0.4f, Vector3.zero);
 		        SFXManager.PutPlayerForceHitSound(hitZombie.point);

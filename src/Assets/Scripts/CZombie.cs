@@ -260,9 +260,9 @@ public class CZombie {
 			SFXManager.PutSound(SFXManager.eSFX.Monster_Growl, headAS);
 		} else {
 			if (this.IsGenderFemale()) {
-				SFXManager.PutSound(SFXManager.eSFX.Zombie_Growl_F1 + Random.Range(0, 4), headAS);
+				SFXManager.PutSound(SFXManager.eSFX.Zombie_Female_Growl_1 + Random.Range(0, 4), headAS);
 			} else {
-				SFXManager.PutSound(SFXManager.eSFX.Zombie_Growl_M1 + Random.Range(0, 4), headAS);
+				SFXManager.PutSound(SFXManager.eSFX.Zombie_Male_Growl_1 + Random.Range(0, 4), headAS);
 			}
 		}
 
@@ -734,9 +734,9 @@ public class CZombie {
 			SFXManager.PutSound(SFXManager.eSFX.Monster_Dead, headAS);
 		} else {
 			if (this.IsGenderFemale()) {
-				SFXManager.PutSound(SFXManager.eSFX.Zombie_Dead_F1 + Random.Range(0, 4), headAS);
+				SFXManager.PutSound(SFXManager.eSFX.Zombie_Female_Dead_1 + Random.Range(0, 4), headAS);
 			} else {
-				SFXManager.PutSound(SFXManager.eSFX.Zombie_Dead_M1 + Random.Range(0, 3), headAS);
+				SFXManager.PutSound(SFXManager.eSFX.Zombie_Male_Dead_1 + Random.Range(0, 3), headAS);
 			}
 		}
 
@@ -818,9 +818,9 @@ public class CZombie {
 
 		// zombie GetHit sound
 		if (this.IsGenderFemale()) {
-			SFXManager.PutSound(SFXManager.eSFX.Zombie_Hit_F1 + Random.Range(0, 6), headAS);
+			SFXManager.PutSound(SFXManager.eSFX.Zombie_Female_Hurt_1 + Random.Range(0, 6), headAS);
 		} else {
-			SFXManager.PutSound(SFXManager.eSFX.Zombie_Hit_M1 + Random.Range(0, 7), headAS);
+			SFXManager.PutSound(SFXManager.eSFX.Zombie_Male_Hurt_1 + Random.Range(0, 7), headAS);
 		}
 
 		return true;
@@ -936,7 +936,7 @@ public class CZombie {
 		}
 		switch (zAniMovFinal) {
 			case ZombieData.eZAniMov.Walk:
-				if (GameManager.sceneData.terrainType == SceneData.eTerrain.Forest) {
+				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
 					footAS.clip = SFXManager.sAcSFX[64];
 					footAS.pitch = 0.318f;
 				} else {
@@ -945,7 +945,7 @@ public class CZombie {
 				}
 				break;
 			case ZombieData.eZAniMov.WalkInjured:
-				if (GameManager.sceneData.terrainType == SceneData.eTerrain.Forest) {
+				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
 					footAS.clip = SFXManager.sAcSFX[62];
 					footAS.pitch = 1.2956297f;
 				} else {
@@ -954,7 +954,7 @@ public class CZombie {
 				}
 				break;
 			case ZombieData.eZAniMov.Crawl:
-				if (GameManager.sceneData.terrainType == SceneData.eTerrain.Forest) {
+				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
 					footAS.clip = SFXManager.sAcSFX[60];
 					footAS.pitch = 0.486785f;
 				} else {
@@ -963,7 +963,7 @@ public class CZombie {
 				}
 				break;
 			case ZombieData.eZAniMov.Run:
-				if (GameManager.sceneData.terrainType == SceneData.eTerrain.Forest) {
+				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
 					footAS.clip = SFXManager.sAcSFX[64];
 					footAS.pitch = 1.50f;
 				} else {
@@ -996,14 +996,14 @@ public class CZombie {
 		bSlowdown = true;
 		bParalysis = false;
 		aniSpeedTime = Time.time;
-		aniSpeedMaxTime = PlayerManager.spellData[(int)SpellManager.SpellData.Spell_Slowdown].maxtime;
+		aniSpeedMaxTime = PlayerManager.spellData[(int)PlayerManager.eSpells.Slowdown].maxtime;
 	}
 
 	public void ActiveParalysis() {
 		bSlowdown = false;
 		bParalysis = true;
 		aniSpeedTime = Time.time;
-		aniSpeedMaxTime = PlayerManager.spellData[(int)SpellManager.SpellData.Spell_Paralysis].maxtime;
+		aniSpeedMaxTime = PlayerManager.spellData[(int)PlayerManager.eSpells.Paralysis].maxtime;
 	}
 
 	/// <summary>
@@ -1254,9 +1254,9 @@ public class CZombie {
 				if (PercentAniPassedLastFrame(0.00f)) {
 					// zombie sound effect
 					if (this.IsGenderFemale()) {
-						SFXManager.PutSound(SFXManager.eSFX.Zombie_Attack_F1 + Random.Range(0, 3), headAS);
+						SFXManager.PutSound(SFXManager.eSFX.Zombie_Female_Rage_1 + Random.Range(0, 3), headAS);
 					} else {
-						SFXManager.PutSound(SFXManager.eSFX.Zombie_Attack_M1 + Random.Range(0, 3), headAS);
+						SFXManager.PutSound(SFXManager.eSFX.Zombie_Male_Rage_1 + Random.Range(0, 3), headAS);
 					}
 				}
 				if (PercentAniPassedLastFrame(0.20f)) {
@@ -1287,7 +1287,7 @@ public class CZombie {
 				ChangeStatus(GetOldStatus());
 			}
 			if (currentState.IsName("Death.Z01A11_Death") && PercentAniPassedLastFrame(0.60f)) {
-				if (GameManager.sceneData.terrainType == SceneData.eTerrain.Forest) {
+				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
 					SFXManager.PutSound(SFXManager.eSFX.Zombie_BodyFall_Forest, footAS);
 				} else {
 					SFXManager.PutSound(SFXManager.eSFX.Zombie_BodyFall_Stone, footAS);
@@ -1368,9 +1368,9 @@ public class CZombie {
 						if (!headAS.isPlaying) {
 							// zombie engine sound
 							if (IsGenderFemale()) {
-								SFXManager.PutSound(SFXManager.eSFX.Zombie_Growl_F1 + Random.Range(0, 4), headAS);
+								SFXManager.PutSound(SFXManager.eSFX.Zombie_Female_Growl_1 + Random.Range(0, 4), headAS);
 							} else {
-								SFXManager.PutSound(SFXManager.eSFX.Zombie_Growl_M1 + Random.Range(0, 4), headAS);
+								SFXManager.PutSound(SFXManager.eSFX.Zombie_Male_Growl_1 + Random.Range(0, 4), headAS);
 							}
 						}
 					}
@@ -1385,9 +1385,9 @@ public class CZombie {
 						if (!headAS.isPlaying) {
 							// zombie engine sound
 							if (IsGenderFemale()) {
-								SFXManager.PutSound(SFXManager.eSFX.Zombie_Growl_F1 + Random.Range(0, 4), headAS);
+								SFXManager.PutSound(SFXManager.eSFX.Zombie_Female_Growl_1 + Random.Range(0, 4), headAS);
 							} else {
-								SFXManager.PutSound(SFXManager.eSFX.Zombie_Growl_M1 + Random.Range(0, 4), headAS);
+								SFXManager.PutSound(SFXManager.eSFX.Zombie_Male_Growl_1 + Random.Range(0, 4), headAS);
 							}
 						}
 					}
@@ -1425,9 +1425,9 @@ public class CZombie {
 					if (Random.value < 0.02f) {
 						// zombie engine sound
 						if (IsGenderFemale()) {
-							SFXManager.PutSound(SFXManager.eSFX.Zombie_Moan_F1 + Random.Range(0, 4), headAS);
+							SFXManager.PutSound(SFXManager.eSFX.Zombie_Female_Moan_1 + Random.Range(0, 4), headAS);
 						} else {
-							SFXManager.PutSound(SFXManager.eSFX.Zombie_Moan_M1 + Random.Range(0, 4), headAS);
+							SFXManager.PutSound(SFXManager.eSFX.Zombie_Male_Moan_1 + Random.Range(0, 4), headAS);
 						}
 					}
 				}
@@ -1621,7 +1621,7 @@ public class CZombie {
 							bBodyFallen = true;
 							timeBodyFallen = Time.time;
 
-							if (GameManager.sceneData.terrainType == SceneData.eTerrain.Forest) {
+							if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
 								SFXManager.PutSound(SFXManager.eSFX.Zombie_BodyFall_Forest, footAS);
 							} else {
 								SFXManager.PutSound(SFXManager.eSFX.Zombie_BodyFall_Stone, footAS);

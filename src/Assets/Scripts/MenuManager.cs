@@ -116,6 +116,7 @@ public class MenuManager : MonoBehaviour
 		StartIconHeadphones, 
 		StartIconSettings, 
 		SpellsImage, 
+		ZalriVoSplash, 
 	}
 
 	public struct sWindowsScroll
@@ -395,6 +396,16 @@ public class MenuManager : MonoBehaviour
 	public static float GetFontSize (eFontSize fSize)
 	{
 		return GetFontSize (fSize, false);
+	}
+
+	public static void DrawText (Vector2 pos, string str, Texture tex, float sizeY, TextAnchor anchor)
+	{
+		DrawText (pos, str, tex, sizeY, anchor, textColorNormal, true);
+	}
+
+	public static void DrawText (Vector2 pos, string str, Texture tex, float sizeY, TextAnchor anchor, Color color)
+	{
+		DrawText (pos, str, tex, sizeY, anchor, color, true);
 	}
 
 	public static void DrawText (Vector2 pos, string str, Texture tex, float sizeY, TextAnchor anchor, Color color, bool bBackground)
@@ -927,11 +938,11 @@ public class MenuManager : MonoBehaviour
 			windowRect = spellsWS.rect;
 			
 			Vector2 pos = new Vector2 (windowRect.x, windowRect.y + windowRect.height / 2 - 0.11f);
-			DrawText (pos, LanguageManager.GetString (LanguageManager.eStrings.FirstSpell + id), null, GetFontSize (eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormal, true);
+			DrawText (pos, LanguageManager.GetString (LanguageManager.eStrings.Force + id), null, GetFontSize (eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormal, true);
 			
 			pos.y -= GetFontSize (eFontSize.Small, true);
 			
-			string level = LanguageManager.GetString (LanguageManager.eStrings.FirstSpellLevel + spellD.level - 1) + "  >>";
+			string level = LanguageManager.GetString (LanguageManager.eStrings.SpellLevelI + spellD.level - 1) + "  >>";
 			string cost = spellD.forceCost.ToString ("N0", LanguageManager.GetCurrentCultureInfo ());
 			
 			GUIContent levelC = new GUIContent (level);
@@ -1016,7 +1027,7 @@ public class MenuManager : MonoBehaviour
 				pos.y -= GetFontSize (eFontSize.Small, true) * 1.2f;
 			}
 			
-			level = string.Format (LanguageManager.GetString (LanguageManager.eStrings.FirstSpellDescription + id), spellD.maxtime);
+			level = string.Format (LanguageManager.GetString (LanguageManager.eStrings.ForceDesc + id), spellD.maxtime);
 			DrawText (pos, level, null, GetFontSize (eFontSize.VerySmall), TextAnchor.UpperCenter, textColorActive, true);
 		}
 		
@@ -1140,7 +1151,7 @@ public class MenuManager : MonoBehaviour
 			
 			// Title
 			Vector2 pos = new Vector2 (windowRect.x, windowRect.y + windowRect.height / 2 - 0.12f);
-			DrawText (pos, LanguageManager.GetString (LanguageManager.eStrings.FirstGemsSmall + id), null, GetFontSize (eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormal, true);
+			DrawText (pos, LanguageManager.GetString (LanguageManager.eStrings.GemsDoubler + id), null, GetFontSize (eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormal, true);
 			
 			// Price
 			pos = new Vector2 (windowRect.x, windowRect.y - 0.23f);
@@ -1185,7 +1196,7 @@ public class MenuManager : MonoBehaviour
 				pos.y -= GetFontSize (eFontSize.Small, true) * 1.2f + 0.03f;
 			
 				string strD = string.Format (
-				LanguageManager.GetString (LanguageManager.eStrings.FirstGemsPrice + id), 
+				LanguageManager.GetString (LanguageManager.eStrings.GemsDoublerDesc + id), 
 				                             IABPluginManager.GetNGems ((IABPluginManager.eProducts)id).ToString ("N0", LanguageManager.GetCurrentCultureInfo ()));
 
 				DrawText (pos, strD, null, GetFontSize (eFontSize.VerySmall), TextAnchor.MiddleCenter, textColorActive, true);

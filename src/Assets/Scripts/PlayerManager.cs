@@ -402,7 +402,7 @@ public class PlayerManager : MonoBehaviour
 
 			if(!GameManager.OnMainMenu() && GUIManager.iGUI!=null)
 			{
-				int		nGUI=(int)GUIManager.eButtons.Spell_Force+nSpell;
+				int		nGUI=(int)GUIManager.eGUIelement.IconSpellForce+nSpell;
 				
 				if(GUIManager.iGUI[nGUI].GObj==null)
 				{

@@ -113,7 +113,7 @@ public class CZombieWaves
 			
 			float fPositive = 0.0f, fNegative = 0.0f;
 			for(int i=0; i<srd.maxItemTypesAllowed; i++) {
-				if((int)srd.iTA[i].type >= (int)ItemManager.eItemType.Money &&
+				if((int)srd.iTA[i].type >= (int)ItemManager.eItemType.Gem_Copper &&
 					(int)srd.iTA[i].type <= (int)ItemManager.eItemType.Gem_Gold) {
 						fNegative += srd.iTA[i].freq;
 					} else {
@@ -124,7 +124,7 @@ public class CZombieWaves
 			for(int i=0; i<srd.maxItemTypesAllowed; i++) {
 				freq = srd.iTA[i].freq;
 				
-				if((int)srd.iTA[i].type >= (int)ItemManager.eItemType.Money &&
+				if((int)srd.iTA[i].type >= (int)ItemManager.eItemType.Gem_Copper &&
 					(int)srd.iTA[i].type <= (int)ItemManager.eItemType.Gem_Gold) {
 						freq *= (1.0f - p * fPositive);
 					} else {

@@ -156,6 +156,8 @@ public class InGameMenuManager : MenuManager {
 
 		dcoord.y -= GetFontSize(eFontSize.Small, true);
 
+		GUIStyle guiStyle;
+
 		int nAdv = 5;
 		
 		dcoord.x = 0.5f - bigButtonSize.x * 1.25f * (nAdv - 1) * 0.5f;
@@ -167,7 +169,7 @@ public class InGameMenuManager : MenuManager {
 
 			rCoord = AbsScreenCoord(dcoord.x, dcoord.y, bigButtonSize.x, bigButtonSize.y);
 
-			GUIStyle guiStyle = GUI.skin.GetStyle(adv.strStyle);
+			guiStyle = GUI.skin.GetStyle(adv.strStyle);
 
 			bool bGemsSufficient = PlayerManager.GetStats().GetGems() >= adv.priceGems ? true : false;
 

@@ -149,10 +149,10 @@ public class MainMenuManager : MenuManager {
 			}
 		}
 		//
-		GUI.DrawTexture(AbsScreenCoord(0.1f, 0.1f, 0.5f, 0.5f*ScreenRatio()), textureMisc[(int)eMiscTextures.ZalriVoSplash]);
+		GUI.DrawTexture(AbsScreenCoord(0.1f, 0.1f, 0.5f, 0.5f*ScreenRatio()), textureMisc[(int)eTextureMisc.ZalriVoSplash]);
 		//
 		float	yLogo = 0.62f;
-		GUI.DrawTexture(AbsScreenCoord(0.50f, yLogo, 0.75f, 0.75f), textureMisc[(int)eMiscTextures.Logo]);
+		GUI.DrawTexture(AbsScreenCoord(0.50f, yLogo, 0.75f, 0.75f), textureMisc[(int)eTextureMisc.GameLogo]);
 		//
 		if (bIniTimePassed == false) {
 			DrawText(new Vector2(0.5f, 0.20f), LanguageManager.GetString(LanguageManager.eStrings.Loading), null, GetFontSize(eFontSize.VeryBig), TextAnchor.MiddleCenter, textColorNormal, true);
@@ -272,7 +272,7 @@ public class MainMenuManager : MenuManager {
 			GUI.color = new Color(thisRel,thisRel,thisRel,1);
 		}
 		//
-		GUI.DrawTexture(AbsScreenCoord(windowRect), textureMisc[(int)eMiscTextures.SceneWindow]);
+		GUI.DrawTexture(AbsScreenCoord(windowRect), textureMisc[(int)eTextureMisc.Window]);
 		//**** Not Darken
 		if (!AnyActiveDialog()) {
 			// Change Focused
@@ -312,7 +312,7 @@ public class MainMenuManager : MenuManager {
 			windowRect = chapterSelWS.rect;
 			// ChapterName
 			Vector2	textPos = new Vector2(windowRect.x, windowRect.y+windowRect.height/2-0.14f*relSize);
-			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.NameChapter_I + id)), null, GetFontSize(eFontSize.Big)*relSize, TextAnchor.MiddleCenter, textColorNormal, true);
+			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.TheVillage + id)), null, GetFontSize(eFontSize.Big)*relSize, TextAnchor.MiddleCenter, textColorNormal, true);
 			// Score or Locked Message
 			if (bIsUnlocked) {
 				//
@@ -363,7 +363,7 @@ public class MainMenuManager : MenuManager {
 							}
 						}
 					}
-					DrawText(new Vector2(buttonPos.x-GetFontSize(eFontSize.Small, true)*0.15f, textPos.y), gemsToUnlock.ToString ("N0", LanguageManager.GetCurrentCultureInfo()), textureMisc[(int)eMiscTextures.Gem], GetFontSize(eFontSize.Small), TextAnchor.MiddleCenter, textColorGems, true);
+					DrawText(new Vector2(buttonPos.x-GetFontSize(eFontSize.Small, true)*0.15f, textPos.y), gemsToUnlock.ToString ("N0", LanguageManager.GetCurrentCultureInfo()), textureMisc[(int)eTextureMisc.IconGem], GetFontSize(eFontSize.Small), TextAnchor.MiddleCenter, textColorGems, true);
 					//
 					buttonPos = new Vector2(textPos.x+(gui1Size+buttonSize.x)/2, textPos.y+GetFontSize(eFontSize.Small, true)*0.05f);
 					buttonRect = new Rect(buttonPos.x, buttonPos.y, buttonSize.x, buttonSize.y);
@@ -436,7 +436,7 @@ public class MainMenuManager : MenuManager {
 		WindowChapterSel(chapterSelWS.sel, new Rect(chapterSelWS.rect.x + chapterSelWS.sel*chapterSelWS.maxDistX - scrollX, chapterSelWS.rect.y, chapterSelWS.rect.width, chapterSelWS.rect.height), true, true, true, true);
 		// Gems
 		string	goldCounter = PlayerManager.GetStats().GetGems().ToString("N0", LanguageManager.GetCurrentCultureInfo());
-		DrawText(new Vector2(0.52f, 0.93f), goldCounter, textureMisc[(int)eMiscTextures.Gem], GetFontSize(eFontSize.Normal), TextAnchor.MiddleLeft, textColorGems, true);
+		DrawText(new Vector2(0.52f, 0.93f), goldCounter, textureMisc[(int)eTextureMisc.IconGem], GetFontSize(eFontSize.Normal), TextAnchor.MiddleLeft, textColorGems, true);
 		//
 		BackButton(eMenuScreen.Main);
 	}
@@ -469,7 +469,7 @@ public class MainMenuManager : MenuManager {
 			GUI.color = new Color(thisRel,thisRel,thisRel,1);
 		}
 		//
-		GUI.DrawTexture(AbsScreenCoord(windowRect), textureMisc[(int)eMiscTextures.SceneWindow]);
+		GUI.DrawTexture(AbsScreenCoord(windowRect), textureMisc[(int)eTextureMisc.Window]);
 		//**** Not Darken
 		if (!AnyActiveDialog()) {
 			// Change Focused
@@ -513,10 +513,10 @@ public class MainMenuManager : MenuManager {
 			windowRect = sceneSelWS.rect;
 			// Level Name
 			Vector2	textPos = new Vector2(windowRect.x, windowRect.y+windowRect.height/2-0.11f*relSize);
-			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.NameScene_I + (int)chapterSelWS.sel*maxSceneSel + id)), null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorNormal, true);
+			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.SceneI + (int)chapterSelWS.sel*maxSceneSel + id)), null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorNormal, true);
 			//
 			textPos.y -= GetFontSize(eFontSize.Normal, true)*0.8f*relSize;
-			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.NameSubtitleScene_I + (int)chapterSelWS.sel*maxSceneSel + id)), null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorActive, true);
+			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.VillageI + (int)chapterSelWS.sel*maxSceneSel + id)), null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorActive, true);
 			// Score or Locked Message
 			if (bIsUnlocked) {
 				//
@@ -540,7 +540,7 @@ public class MainMenuManager : MenuManager {
 				Vector2 buttonPos = new Vector2(textPos.x, textPos.y+GetFontSize(eFontSize.Small, true)*0.05f);
 				Rect buttonRect = new Rect(buttonPos.x, buttonPos.y, buttonSize.x, buttonSize.y);
 				GUI.Toggle(AbsScreenCoord(buttonRect), bEnoughGems, "", GUI.skin.GetStyle("SelectBox"));
-				DrawText(new Vector2(buttonPos.x-GetFontSize(eFontSize.Small, true)*0.15f, textPos.y), gemsToUnlock.ToString ("N0", LanguageManager.GetCurrentCultureInfo()), textureMisc[(int)eMiscTextures.Gem], GetFontSize(eFontSize.Small), TextAnchor.MiddleCenter, textColorGems, true);
+				DrawText(new Vector2(buttonPos.x-GetFontSize(eFontSize.Small, true)*0.15f, textPos.y), gemsToUnlock.ToString ("N0", LanguageManager.GetCurrentCultureInfo()), textureMisc[(int)eTextureMisc.IconGem], GetFontSize(eFontSize.Small), TextAnchor.MiddleCenter, textColorGems, true);
 				//
 				textPos.y -= GetFontSize(eFontSize.Small, true)*1.2f;
 				DrawText(textPos, LanguageManager.GetString(LanguageManager.eStrings.BuyToUnlockScene), null, GetFontSize(eFontSize.VerySmall), TextAnchor.MiddleCenter, textColorActive, true);
@@ -566,7 +566,7 @@ public class MainMenuManager : MenuManager {
 		WindowSceneSel((int)sceneSelWS.sel, new Rect(sceneSelWS.rect.x + sceneSelWS.sel*sceneSelWS.maxDistX - scrollX, sceneSelWS.rect.y, sceneSelWS.rect.width, sceneSelWS.rect.height), true, true, true, true);
 		// Gems
 		string	goldCounter = PlayerManager.GetStats().GetGems().ToString("N0", LanguageManager.GetCurrentCultureInfo());
-		DrawText(new Vector2(0.52f, 0.93f), goldCounter, textureMisc[(int)eMiscTextures.Gem], GetFontSize(eFontSize.Normal), TextAnchor.MiddleLeft, textColorGems, true);
+		DrawText(new Vector2(0.52f, 0.93f), goldCounter, textureMisc[(int)eTextureMisc.IconGem], GetFontSize(eFontSize.Normal), TextAnchor.MiddleLeft, textColorGems, true);
 		//
 		BackButton(eMenuScreen.ChapterSel);
 	}

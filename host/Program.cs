@@ -1,0 +1,17 @@
+// The start: runs the game with commands from FILE or standard input (see README).
+using System;
+using System.IO;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+		Game game = new Game(Console.Out);
+		game.Start();
+		string line;
+		while (!game.Ended && (line = input.ReadLine()) != null)
+			game.Run(line);
+		return 0;
+	}
+}

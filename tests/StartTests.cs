@@ -1,0 +1,55 @@
+using System.IO;
+using Xunit;
+
+public class StartTests
+{
+	[Fact]
+	public void FirstStartShowsFirstTimeScreenThenHelpThenMainMenu()
+	{
+		Session s = new Session();
+		s.Run("wait 3");
+		string screen = string.Join("\n", s.Screen());
+		Assert.Contains("IN A DARK ENVIRONMENT AND IN SILENCE", screen);
+		Assert.Contains("THIS GAME REQUIRES A POWERFUL DEVICE", screen);
+		s.Tap("button Button_Play");
+		screen = string.Join("\n", s.Screen());
+		Assert.Contains("label \"CONTROLS\"", screen);
+		Assert.Contains("label \"RULES\"", screen);
+		Assert.Contains("label \"TIPS\"", screen);
+		s.Tap("button Button_Back");
+		screen = string.Join("\n", s.Screen());
+		foreach (string b in new[] { "Button_Buy", "Button_Play", "Button_Spells", "Button_Settings", "Button_Help" })
+			Assert.Contains("button " + b, screen);
+		foreach (string l in new[] { "STORE", "PLAY", "SPELLS", "SETTINGS", "HELP" })
+			Assert.Contains("label \"" + l + "\"", screen);
+	}
+
+	[Fact]
+	public void SettingsBackSavesAndNextStartOpensMainMenu()
+	{
+		Session s = new Session();
+		s.Run("wait 3");
+		s.Tap("button Button_Play");
+		s.Tap("button Button_Back");
+		Assert.False(File.Exists(s.prefs));
+		s.Tap("button Button_Settings");
+		s.Run("tap 102 634", "wait 1");
+		Assert.True(File.Exists(s.prefs));
+		Session again = new Session(s.prefs);
+		again.Run("wait 2");
+		Assert.Contains("button Button_Settings", string.Join("\n", again.Screen()));
+	}
+
+	[Fact]
+	public void EscapeOnMainMenuAsksToExitAndOkQuits()
+	{
+		Session s = new Session();
+		s.Run("wait 3");
+		s.Tap("button Button_Play");
+		s.Tap("button Button_Back");
+		s.Run("key escape", "wait 1");
+		Assert.Contains("DO YOU WANT TO EXIT THE GAME?", string.Join("\n", s.Screen()));
+		Assert.Contains("quit", s.Tap("button Button_OK"));
+		Assert.True(s.game.Ended);
+	}
+}
