@@ -13,6 +13,7 @@ public static partial class Scenes
 	{
 		game = g;
 		Engine.RegisterScene("00_MainMenu", MainMenu);
+		RegisterGameScenes();
 	}
 
 	// helpers

@@ -242,7 +242,7 @@ namespace UnityEngine
 					f.SetValue(to, v);
 				}
 			Behaviour b = from as Behaviour;
-			if (b != null) ((Behaviour)to).enabled = b.enabled;
+			if (b != null) ((Behaviour)to).enabledFlag = b.enabledFlag;
 		}
 
 		internal static void Destroy(Object obj, float t)

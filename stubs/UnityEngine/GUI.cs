@@ -43,7 +43,7 @@ namespace UnityEngine
 
 	public class GUISkin : Object
 	{
-		public readonly List<GUIStyle> styles = new List<GUIStyle>();
+		public readonly List<GUIStyle> styles = new List<GUIStyle> { new GUIStyle("label"), new GUIStyle("button") };
 		public GUIStyle GetStyle(string styleName)
 		{
 			GUIStyle s = styles.Find(x => x.name == styleName);

@@ -127,7 +127,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool enabledFlag = true;
+		internal bool enabledFlag = true;
 		public bool enabled
 		{
 			get { return enabledFlag; }
