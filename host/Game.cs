@@ -59,9 +59,11 @@ public class Game
 	void Frame() { if (!Ended && !Engine.quitRequested) Engine.Step(); }
 	void Frames(int n) { for (int i = 0; i < n && !Engine.quitRequested; i++) Frame(); }
 
+	// the pointer comes over the point a frame before it presses, as a mouse does
 	void Tap(float x, float y)
 	{
 		Input.nextMousePosition = Pointer(x, y);
+		Frame();
 		Input.nextMouseHeld = true;
 		Frame();
 		Input.nextMouseHeld = false;
@@ -71,6 +73,8 @@ public class Game
 	void Drag(float x1, float y1, float x2, float y2)
 	{
 		const int steps = 10;
+		Input.nextMousePosition = Pointer(x1, y1);
+		Frame();
 		Input.nextMouseHeld = true;
 		for (int i = 0; i <= steps; i++)
 		{

@@ -76,7 +76,7 @@ public static partial class Scenes
 			g.master3DText.SetActive(false);
 		});
 		Add<InputManager>(scripts);
-		Add<VFXManager>(scripts);
+		Add<VFXManager>(scripts, v => v.masterVFXGObj = Enum.GetNames(typeof(VFXManager.eVFXtype)).Skip(1).Select(VfxMaster).ToArray());
 		Add<CameraManager>(scripts);
 		Add<ChallengesManager>(scripts);
 		Add<FrameRate>(scripts);
@@ -208,6 +208,18 @@ public static partial class Scenes
 		text.SetActive(false);
 		foreach (string child in new[] { "Object", "Glow", "VFX_While" }) Obj(child, item.transform);
 		return item;
+	}
+
+	// the effects: the witches' balls can be tapped
+	static GameObject VfxMaster(string type)
+	{
+		GameObject vfx = Asset(type);
+		if (type == "GreenFireBall" || type == "IceBall")
+		{
+			vfx.layer = LayerMask.NameToLayer("Zombie_Projectile");
+			Add<SphereCollider>(vfx, c => c.radius = 0.3f);
+		}
+		return vfx;
 	}
 
 	// the HUD: a GUITexture at its place on the screen (viewport position, size as scale)
