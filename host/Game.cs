@@ -72,7 +72,7 @@ public class Game
 
 	void Drag(float x1, float y1, float x2, float y2)
 	{
-		const int steps = 10;
+		const int steps = 6;
 		Input.nextMousePosition = Pointer(x1, y1);
 		Frame();
 		Input.nextMouseHeld = true;

@@ -117,7 +117,7 @@ public static partial class Scenes
 		Bone("RightHand", Bone("RightForeArm", Bone("RightArm", Bone("RightShoulder", spine2, 0.1f, 0, 0), 0.1f, 0, 0), 0.25f, 0, 0), 0.25f, 0, 0);
 		if (ragdoll)
 		{
-			Rigidbody body = Add<Rigidbody>(hips.gameObject, r => r.mass = 60f);
+			Rigidbody body = Add<Rigidbody>(hips.gameObject, r => r.mass = 80f);
 			Add<BoxCollider>(hips.gameObject, x => { x.center = new Vector3(0, -0.1f, 0); x.size = new Vector3(0.5f, 1.4f, 0.35f); });
 			Add<Rigidbody>(head.gameObject, r => r.mass = 5f);
 			Add<SphereCollider>(head.gameObject, x => x.radius = 0.15f);

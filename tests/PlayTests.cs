@@ -57,4 +57,191 @@ public class PlayTests
 		Assert.Equal(1, Stats.GetKilledZombiesForce());
 		Assert.Equal(1, Stats.GetHitZombies());
 	}
+
+	static CZombie[] Live() { return ZombieManager.zombie.Where(z => z.IsActive() && z.IsAlive()).ToArray(); }
+	static string ScreenAt(Vector3 world)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(world);
+		return Engine.Pixel(p.x) + " " + Engine.Pixel(Screen.height - p.y);
+	}
+
+	[Fact]
+	public void ASweepKillsTheZombiesItCrosses()
+	{
+		Session s = Play.Playing();
+		string[] at = Play.WaitFor(s, Play.LiveZombie).Split(' ');
+		int x = int.Parse(at[0]), y = int.Parse(at[1]);
+		s.Run("drag " + (x - 200) + " " + y + " " + (x + 200) + " " + y);
+		Assert.True(Stats.GetKilledZombiesForce() >= 1);
+		Assert.True(Stats.GetForce() < 100);
+	}
+
+	// two zombies attack the player; one is killed where it stands, and its body is thrown at the other
+	[Fact]
+	public void ADeadZombieThrownIntoALiveOneKillsIt()
+	{
+		Session s = Play.Playing();
+		GameManager.settings.superPlayer = true;
+		for (int tries = 0; tries < 20 && Stats.GetKilledZombiesDragging() == 0; tries++)
+		{
+			CZombie dead = null, target = null;
+			Play.Until(s, () => {
+				CZombie[] near = Live().Where(z => z.DistancePlayer() < 1.3f).ToArray();
+				dead = near.FirstOrDefault(a => (target = near.FirstOrDefault(b => b.Distance(a.GetPos()) > 1.2f)) != null);
+				return dead != null;
+			}, 120, "no two zombies attacking");
+			dead.Kill();
+			s.Run("wait 1.6");
+			Vector3 head = Camera.main.WorldToScreenPoint(dead.GetPos() + Vector3.up * 0.75f), through = Camera.main.WorldToScreenPoint(target.GetPos() + Vector3.up);
+			RaycastHit hit;
+			if (!target.IsAlive() || Physics.Raycast(Camera.main.ScreenPointToRay(head), out hit, Mathf.Infinity, InputManager.lMZombies))
+				continue;
+			Vector3 end = through + (through - head);
+			s.Run("drag " + Engine.Pixel(head.x) + " " + Engine.Pixel(Screen.height - head.y) + " " + Engine.Pixel(end.x) + " " + Engine.Pixel(Screen.height - end.y), "wait 1");
+			Assert.False(target.IsAlive());
+		}
+		Assert.True(Stats.GetKilledZombiesDragging() >= 1);
+	}
+
+	[Fact]
+	public void ZombiesEatTheDeadOnes()
+	{
+		Session s = Play.Playing();
+		GameManager.settings.superPlayer = true;
+		for (float t = 0; t < 150 && Stats.GetNumZombiesEating() == 0; t += 0.5f)
+		{
+			foreach (CZombie z in Live().Where(z => z.DistancePlayer() < 1.25f)) z.Kill();
+			s.Run("wait 0.5");
+		}
+		Assert.True(Stats.GetNumZombiesEating() > 0);
+	}
+
+	[Fact]
+	public void KilledZombiesDropItemsThatATapTakes()
+	{
+		Session s = Play.Playing();
+		GameManager.settings.superPlayer = true;
+		string item = null;
+		for (int i = 0; i < 40 && item == null; i++)
+		{
+			s.Run("tap " + Play.WaitFor(s, Play.LiveZombie), "wait 0.5");
+			item = s.Screen().FirstOrDefault(l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^object (Life|Force|Gem_)\w+\(Clone\) at"));
+		}
+		Assert.NotNull(item);
+		int gems = Stats.GetGems(), potions = Stats.GetPotionsCollected();
+		s.Run("tap " + item.Substring(item.IndexOf(" at ") + 4).Replace(',', ' '), "wait 0.5");
+		Assert.True(Stats.GetGems() > gems || Stats.GetPotionsCollected() == potions + 1);
+		Assert.Contains(Engine.sounds, x => x.EndsWith(": Item_Take"));
+	}
+
+	[Fact]
+	public void ATapOnABarMovesTenPointsToTheOther()
+	{
+		Session s = Play.Playing();
+		Stats.SetForce(50);
+		s.Run("tap 422 677");
+		Assert.Equal(95, Stats.GetLife(), 0);
+		Assert.Equal(60, Stats.GetForce(), 0);
+		s.Run("tap 858 677");
+		Assert.Equal(100, Stats.GetLife(), 0);
+		Assert.Equal(50, Stats.GetForce(), 0);
+	}
+
+	static void KillAll(Session s, System.Func<bool> until, float seconds)
+	{
+		for (float t = 0; t < seconds && !until(); t += 0.5f)
+		{
+			foreach (CZombie z in Live()) z.Kill();
+			s.Run("wait 0.5");
+		}
+		Assert.True(until());
+	}
+
+	[Fact]
+	public void TheLastDeathOfAWaveStartsTheNext()
+	{
+		Session s = Play.Playing();
+		GameManager.settings.superPlayer = true;
+		KillAll(s, () => ZombieManager.nWave == 1, 200);
+		s.Run("wait 0.2");
+		Assert.Contains("label \"WAVE 2 / 20\"", MenuTests.Text(s));
+		Assert.Equal(1, Stats.GetWavesCompleted());
+	}
+
+	[Fact]
+	public void PauseShowsTheSceneAndResumesReplaysOrExits()
+	{
+		Session s = Play.Playing();
+		s.Run("tap 51 50", "wait 1");
+		string screen = MenuTests.Text(s);
+		Assert.Contains("label \"GAME PAUSED\"", screen);
+		Assert.Contains("label \"WAVE :\"", screen);
+		Assert.Contains("label \"TOTAL KILLED:\"", screen);
+		Assert.Contains("label \"KILL 10 ZOMBIES USING FORCE\"", screen);
+		Assert.True(GameManager.GamePaused());
+		s.Tap("button Button_Play");
+		Assert.False(GameManager.GamePaused());
+		s.Run("key escape", "wait 1");
+		Assert.True(GameManager.GamePaused());
+		s.Tap("button Button_Replay");
+		s.Tap("button Button_OK");
+		s.Run("wait 1");
+		Assert.Equal(MenuManager.eMenuScreen.PreScene, MenuManager.currentScreen);
+		s.Run("tap 640 601", "wait 1", "tap 51 50", "wait 1");
+		s.Tap("button Button_Exit");
+		s.Tap("button Button_OK");
+		s.Run("wait 1");
+		Assert.Equal("00_MainMenu", Engine.loadedLevel);
+	}
+
+	[Fact]
+	public void DeathLeadsToThePostSceneWhoseButtonsWork()
+	{
+		Session s = Play.Playing();
+		s.Run("tap " + Play.WaitFor(s, Play.LiveZombie));
+		int score = Stats.GetScore();
+		Play.Until(s, () => GameManager.GetStatus() == GameManager.eStatus.EndingSceneFailed, 200, "the player never died");
+		s.Run("wait 1");
+		Assert.Contains("label \"YOU'RE DEAD\"", MenuTests.Text(s));
+		s.Run("wait 12");
+		string screen = MenuTests.Text(s);
+		Assert.Contains("label \"KILL 10 ZOMBIES USING FORCE\"", screen);
+		Assert.Contains("label \"YOU'VE FAILED...\"", screen);
+		Assert.Contains("label \"" + score.ToString("N0", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "\"", screen);
+		Assert.Contains("label \"YOU'VE GOT A NEW HIGH SCORE!\"", screen);
+		s.Tap("button Button_Details");
+		Assert.Contains("label \"SCENE STATS\"", MenuTests.Text(s));
+		s.Run("tap 102 634", "wait 1");
+		s.Tap("button Button_Settings");
+		Assert.Contains("label \"LANGUAGE\"", MenuTests.Text(s));
+		s.Run("tap 102 634", "wait 1");
+		s.Tap("button Button_Help");
+		Assert.Contains("label \"CONTROLS\"", MenuTests.Text(s));
+		s.Run("tap 102 634", "wait 1");
+		s.Tap("button Button_Exit");
+		s.Run("wait 1");
+		Assert.Equal("00_MainMenu", Engine.loadedLevel);
+		s.Tap("button Button_Play");
+		s.Tap("texture Chapter4");
+		Assert.Contains("label \" " + score.ToString("N0", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "\"", MenuTests.Text(s));
+	}
+
+	[Fact]
+	public void ClearingTheLastWaveIsStillAliveAndTheScoreIsKept()
+	{
+		Session s = Play.Playing();
+		GameManager.settings.superPlayer = true;
+		KillAll(s, () => ZombieManager.nWave == ZombieManager.maxWaves - 1, 1500);
+		Assert.Contains("label \"FINAL WAVE\"", MenuTests.Text(s));
+		KillAll(s, () => GameManager.GetStatus() == GameManager.eStatus.EndingSceneAlive, 200);
+		s.Run("wait 1");
+		Assert.Contains("label \"WELL DONE\\nSTILL ALIVE!\"", MenuTests.Text(s));
+		s.Run("wait 12");
+		Assert.Equal(MenuManager.eMenuScreen.PostScene, MenuManager.currentScreen);
+		Assert.Equal(Stats.GetScore(), Stats.GetHighScoreScene(15));
+		Assert.Equal(3, Stats.GetStars());
+		s.Tap("button Button_Replay");
+		s.Run("wait 1");
+		Assert.Equal(MenuManager.eMenuScreen.PreScene, MenuManager.currentScreen);
+	}
 }
