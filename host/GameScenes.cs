@@ -67,7 +67,7 @@ public static partial class Scenes
 			z.masterDeadCharacterGObj = Enum.GetValues(typeof(ZT)).Cast<ZT>().Where(t => t != ZT.None).Select(t => ZombieMaster(t, true)).ToArray();
 			z.masterShadow = Asset("Shadow");
 		});
-		Add<ItemManager>(scripts, m => m.masterItemGObj = Enum.GetNames(typeof(ItemManager.eItemType)).Skip(1).Select(ItemMaster).ToArray());
+		Add<ItemManager>(scripts, m => m.masterItemGObj = Enum.GetNames(typeof(ItemManager.eItemType)).Where(n => n != "None").Select(ItemMaster).ToArray());
 		Add<GUIManager>(scripts, g => {
 			g.masterGUIGObj = Enum.GetNames(typeof(GUIManager.eGUIelement)).Select(HudMaster).ToArray();
 			g.master3DText = Asset("3D Text");
@@ -76,7 +76,7 @@ public static partial class Scenes
 			g.master3DText.SetActive(false);
 		});
 		Add<InputManager>(scripts);
-		Add<VFXManager>(scripts, v => v.masterVFXGObj = Enum.GetNames(typeof(VFXManager.eVFXtype)).Skip(1).Select(VfxMaster).ToArray());
+		Add<VFXManager>(scripts, v => v.masterVFXGObj = Enum.GetNames(typeof(VFXManager.eVFXtype)).Where(n => n != "None").Select(VfxMaster).ToArray());
 		Add<CameraManager>(scripts);
 		Add<ChallengesManager>(scripts);
 		Add<FrameRate>(scripts);

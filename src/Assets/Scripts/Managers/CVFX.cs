@@ -6,7 +6,7 @@ public class CVFX {
 
 	private const float showTime = 1.5f;
 	private const float ballSpeed = 12.0f;
-	private const float witchBallSpeed = 6.0f;
+	private const float witchBallSpeed = 2.0f;
 	private const float witchBallDamage = 10.0f;
 
 	private bool active;
