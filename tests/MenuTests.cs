@@ -106,6 +106,12 @@ public class MenuTests
 		Assert.Equal(7000, PlayerManager.GetStats().GetGems());
 		Assert.DoesNotContain("button Button_Unlock", Text(s));
 
+		s.Run(Back, "wait 1");
+		s.Tap("button Button_Settings");
+		s.Run("tap 986 108", "wait 0.1", Back, "wait 1");
+		s.Tap("button Button_Spells");
+		Assert.Contains("label \"" + 7000.ToString("N0", new System.Globalization.CultureInfo("fr-FR")) + "\"", Text(s));
+
 		Session again = AtMainMenu(true, s.prefs);
 		Assert.True(PlayerManager.GetStats().GetUnlockedSpell((int)PlayerManager.eSpells.FireWall));
 		Assert.Equal(7000, PlayerManager.GetStats().GetGems());
