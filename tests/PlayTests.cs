@@ -59,11 +59,6 @@ public class PlayTests
 	}
 
 	static CZombie[] Live() { return ZombieManager.zombie.Where(z => z.IsActive() && z.IsAlive()).ToArray(); }
-	static string ScreenAt(Vector3 world)
-	{
-		Vector3 p = Camera.main.WorldToScreenPoint(world);
-		return Engine.Pixel(p.x) + " " + Engine.Pixel(Screen.height - p.y);
-	}
 
 	[Fact]
 	public void ASweepKillsTheZombiesItCrosses()

@@ -36,12 +36,11 @@ namespace UnityEngine
 			pendingLevel = null; loadedLevel = null; quitRequested = false;
 			Time.Reset(); Input.Reset(); Random.InitState(seed);
 			GUI.skin = null; GUI.color = Color.white;
-			Physics.Reset(); QualitySettings.level = 0;
+			QualitySettings.level = 0;
 			AudioListener.volume = 1; AudioListener.pause = false;
 		}
 
 		public static void RegisterScene(string name, Action builder) { scenes[name] = builder; }
-		public static bool HasScene(string name) { return scenes.ContainsKey(name); }
 
 		public static void LoadLevel(string name)
 		{
@@ -311,7 +310,6 @@ namespace UnityEngine
 			foreach (NavMeshAgent n in Active<NavMeshAgent>().ToList()) n.Tick(Time.deltaTime);
 
 			drawing = new List<string>();
-			GUI.BeginFrame();
 			foreach (MonoBehaviour mb in Active<MonoBehaviour>().Where(b => b.enabled && b.started).ToList())
 				if (!mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy) Send(mb, "OnGUI");
 			foreach (GUITexture g in Active<GUITexture>())

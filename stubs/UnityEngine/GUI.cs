@@ -60,8 +60,6 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static Matrix4x4 matrix;
 
-		internal static void BeginFrame() { }
-
 		static Vector2 Pointer { get { Vector3 m = Input.mousePosition; return new Vector2(m.x, Screen.height - m.y); } }
 		static bool ReleasedIn(Rect r) { return Input.GetMouseButtonUp(0) && r.Contains(Pointer); }
 		static string At(Rect r) { return " at " + Engine.Pixel(r.x + r.width / 2) + "," + Engine.Pixel(r.y + r.height / 2); }

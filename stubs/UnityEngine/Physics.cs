@@ -168,13 +168,8 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static readonly HashSet<int> ignored = new HashSet<int>();
-		internal static void Reset() { ignored.Clear(); }
-		public static void IgnoreLayerCollision(int a, int b, bool ignore)
-		{
-			int key = Math.Min(a, b) * 32 + Math.Max(a, b);
-			if (ignore) ignored.Add(key); else ignored.Remove(key);
-		}
+		// bodies do not collide with each other here, so there is nothing to ignore
+		public static void IgnoreLayerCollision(int a, int b, bool ignore) { }
 
 		internal static void Step(float dt)
 		{
