@@ -44,14 +44,17 @@ public class Game
 					break;
 				case "wait": Frames((int)Math.Round(F(w[1]) / Engine.FrameTime)); break;
 				case "screen": Screen(); break;
-				case "quit": Ended = true; break;
+				case "quit": Quit(); break;
 				default: output.WriteLine("unknown command: " + w[0]); break;
 			}
 		}
 		catch (IndexOutOfRangeException) { output.WriteLine("missing arguments: " + line); }
 		catch (FormatException) { output.WriteLine("bad number: " + line); }
-		if (Engine.quitRequested) { output.WriteLine("quit"); Ended = true; }
+		if (Engine.quitRequested) { output.WriteLine("quit"); Quit(); }
 	}
+
+	// the game ends: like Unity, the host writes the PlayerPrefs when the application quits
+	public void Quit() { Ended = true; PlayerPrefs.Save(); }
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 	static Vector2 Pointer(float x, float y) { return new Vector2(x, UnityEngine.Screen.height - y); }

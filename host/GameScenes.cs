@@ -61,13 +61,6 @@ public static partial class Scenes
 		Add<PlayerManager>(scripts);
 		Add<LanguageManager>(scripts);
 		Add<SFXManager>(scripts, Sounds);
-		Add<InGameMenuManager>(scripts, m => MenuFields(m, scene == SceneData.eScene.Sandbox ? MenuManager.eMenuScreen.Game : MenuManager.eMenuScreen.PreScene));
-		Add<ZombieManager>(scripts, z => {
-			z.masterCharacterGObj = Enum.GetValues(typeof(ZT)).Cast<ZT>().Where(t => t != ZT.None).Select(t => ZombieMaster(t, false)).ToArray();
-			z.masterDeadCharacterGObj = Enum.GetValues(typeof(ZT)).Cast<ZT>().Where(t => t != ZT.None).Select(t => ZombieMaster(t, true)).ToArray();
-			z.masterShadow = Asset("Shadow");
-		});
-		Add<ItemManager>(scripts, m => m.masterItemGObj = Enum.GetNames(typeof(ItemManager.eItemType)).Where(n => n != "None").Select(ItemMaster).ToArray());
 		Add<GUIManager>(scripts, g => {
 			g.masterGUIGObj = Enum.GetNames(typeof(GUIManager.eGUIelement)).Select(HudMaster).ToArray();
 			g.master3DText = Asset("3D Text");
@@ -75,6 +68,13 @@ public static partial class Scenes
 			Add<Item3DText>(g.master3DText);
 			g.master3DText.SetActive(false);
 		});
+		Add<InGameMenuManager>(scripts, m => MenuFields(m, scene == SceneData.eScene.Sandbox ? MenuManager.eMenuScreen.Game : MenuManager.eMenuScreen.PreScene));
+		Add<ZombieManager>(scripts, z => {
+			z.masterCharacterGObj = Enum.GetValues(typeof(ZT)).Cast<ZT>().Where(t => t != ZT.None).Select(t => ZombieMaster(t, false)).ToArray();
+			z.masterDeadCharacterGObj = Enum.GetValues(typeof(ZT)).Cast<ZT>().Where(t => t != ZT.None).Select(t => ZombieMaster(t, true)).ToArray();
+			z.masterShadow = Asset("Shadow");
+		});
+		Add<ItemManager>(scripts, m => m.masterItemGObj = Enum.GetNames(typeof(ItemManager.eItemType)).Where(n => n != "None").Select(ItemMaster).ToArray());
 		Add<InputManager>(scripts);
 		Add<VFXManager>(scripts, v => v.masterVFXGObj = Enum.GetNames(typeof(VFXManager.eVFXtype)).Where(n => n != "None").Select(VfxMaster).ToArray());
 		Add<CameraManager>(scripts);

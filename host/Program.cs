@@ -14,6 +14,7 @@ public static class Program
 		string line;
 		while (!game.Ended && (line = input.ReadLine()) != null)
 			game.Run(line);
+		game.Quit();
 		return 0;
 	}
 }

@@ -148,6 +148,10 @@ public class MenuTests
 		Assert.Contains("Gems: 11500", Text(d));
 		d.Run("tap 125 91", "wait 1");
 		Assert.Contains("Gems: 0", Text(d));
+		d.Run("quit");
+		Session again = new Session(d.prefs);
+		again.Run("wait 3");
+		Assert.Contains("button Button_Play at 1178,634", Text(again));
 	}
 
 	[Fact]

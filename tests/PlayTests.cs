@@ -14,6 +14,7 @@ public class PlayTests
 		Assert.Contains("label \"THE CAVE\"", screen);
 		Assert.Contains("label \"SCENE I: SMELL OF DEATH\"", screen);
 		Assert.Contains("toggle Adv_Resistance off", screen);
+		Assert.DoesNotMatch("texture (ButtonPause|BarLife|BarForce|IconSpell|CrystalBall)", screen);
 		int gems = Stats.GetGems();
 		s.Tap("toggle Adv_HitHarder off");
 		Assert.Equal(gems - 200, Stats.GetGems());
@@ -22,7 +23,9 @@ public class PlayTests
 		Assert.Equal(gems, Stats.GetGems());
 		s.Tap("toggle Adv_Resistance off");
 		s.Run("tap 640 601", "wait 1");
-		Assert.Contains("label \"THEY ARE COMING...\"", MenuTests.Text(s));
+		screen = MenuTests.Text(s);
+		Assert.Contains("label \"THEY ARE COMING...\"", screen);
+		Assert.Contains("texture BarLife", screen);
 		Assert.Equal(GameManager.eStatus.StartingScene, GameManager.GetStatus());
 		s.Run("wait 5");
 		Assert.Equal(GameManager.eStatus.OnPlayScene, GameManager.GetStatus());

@@ -77,7 +77,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int targetFrameRate;
-		public static bool genuineCheckAvailable { get { return false; } }
+		public static bool genuineCheckAvailable { get { return true; } }
 		public static bool genuine { get { return false; } }
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
 		public static string persistentDataPath { get { return Path.GetDirectoryName(PlayerPrefs.FilePath); } }

@@ -19,19 +19,19 @@ public class ChallengesManager : MonoBehaviour {
 	}
 
 	// the challenge of each scene, Scene_I to Scene_XXV: kind and number
-	private static readonly eChallenge[] sceneChallenge = {
+	private static eChallenge[] sceneChallenge = {
 		eChallenge.StayAlive, eChallenge.KillZombies, eChallenge.CollectPotions, eChallenge.HitZombies, eChallenge.UseMinSpells,
-		eChallenge.StayUnwounded, eChallenge.KillZombiesDragging, eChallenge.CollectGems, eChallenge.KillMonsters, eChallenge.GetStars,
+		eChallenge.StayUnwounded, eChallenge.KillZombiesDragging, eChallenge.CollectGems, eChallenge.CollectForce, eChallenge.GetStars,
 		eChallenge.KillZombiesAttacking, eChallenge.HitZombiesHead, eChallenge.GetZombiesEating, eChallenge.KillZombiesSpells, eChallenge.KillWitches,
-		eChallenge.KillZombiesForce, eChallenge.LoseMaxLife, eChallenge.KillZombiesEating, eChallenge.CollectLife, eChallenge.KillMonstersAttacking,
-		eChallenge.UseMaxForce, eChallenge.KillZombiesUnwounded, eChallenge.KillWitchesAttacking, eChallenge.UseMaxSpells, eChallenge.GetScore
+		eChallenge.KillZombiesForce, eChallenge.KillMonsters, eChallenge.KillZombiesEating, eChallenge.CollectLife, eChallenge.KillWitchesAttacking,
+		eChallenge.StayUnwounded, eChallenge.KillZombiesUnwounded, eChallenge.KillMonstersAttacking, eChallenge.UseMinSpells, eChallenge.GetScore
 	};
-	private static readonly int[] sceneValue = {
+	private static int[] sceneValue = {
 		3, 30, 5, 10, 5,
-		2, 3, 100, 3, 2,
+		2, 3, 100, 200, 2,
 		20, 15, 5, 30, 3,
-		10, 300, 5, 200, 5,
-		1000, 25, 5, 5, 250000
+		10, 3, 5, 200, 5,
+		3, 25, 5, 10, 250000
 	};
 
 	public static sChallengeData[] chgData;
@@ -69,29 +69,11 @@ public class ChallengesManager : MonoBehaviour {
 			case eChallenge.CollectLife:			return (int)stats.GetLifeCollected();
 			case eChallenge.CollectForce:			return (int)stats.GetForceCollected();
 			case eChallenge.CollectGems:			return stats.GetGemsCollected();
-			case eChallenge.LoseMaxLife:			return (int)stats.GetLifeLostChallenges();
-			case eChallenge.UseMaxForce:			return (int)stats.GetForceUsedChallenges();
 			case eChallenge.UseMinSpells:			return stats.GetSpellsUsed();
-			case eChallenge.UseMaxSpells:			return stats.GetSpellsUsedChallenges();
 			case eChallenge.GetStars:				return stats.GetStars();
 			case eChallenge.GetScore:				return stats.GetScore();
 		}
 		return 0;
-	}
-
-	// a limit ("to achieve the above") is met by clearing the scene without reaching it
-	private static bool IsLimit(eChallenge type) {
-		return (type == eChallenge.LoseMaxLife || type == eChallenge.UseMaxForce || type == eChallenge.UseMaxSpells);
-	}
-
-	private static bool IsAchieved(int i) {
-		if (chgData[i].type == eChallenge.None) {
-			return false;
-		}
-		if (IsLimit(chgData[i].type)) {
-			return (GameManager.GetStatus() == GameManager.eStatus.EndingSceneAlive && GetStatsValue(i) < chgData[i].value);
-		}
-		return (GetStatsValue(i) >= chgData[i].value);
 	}
 
 	void Start() {
@@ -115,7 +97,7 @@ public class ChallengesManager : MonoBehaviour {
 		if (status != GameManager.eStatus.OnPlayScene && status != GameManager.eStatus.EndingSceneAlive && status != GameManager.eStatus.EndingSceneFailed) {
 			return;
 		}
-		chgData[0].bAchieved = IsAchieved(0);
+		chgData[0].bAchieved = (GetStatsValue(0) >= chgData[0].value);
 		if (chgData[0].bAchieved) {
 			bChallengesFulfilled = true;
 			PlayerManager.GetStats().SetUnlockedScene(GameManager.GetNextSceneId(), true, true);
