@@ -99,8 +99,8 @@ public class Game
 			Vector2 p = Pointer(x1 + (x2 - x1) * k / steps, y1 + (y2 - y1) * k / steps);
 			TouchPhase phase = i == 0 ? TouchPhase.Began : (i > steps ? TouchPhase.Ended : TouchPhase.Moved);
 			Input.nextTouches = new[] {
-				new Touch { fingerId = 0, position = p, deltaPosition = p - last, phase = phase },
-				new Touch { fingerId = 1, position = p + new Vector2(gap, 0), deltaPosition = p - last, phase = phase } };
+				new Touch { position = p, deltaPosition = p - last, phase = phase },
+				new Touch { position = p + new Vector2(gap, 0), deltaPosition = p - last, phase = phase } };
 			last = p;
 			Frame();
 		}

@@ -52,7 +52,7 @@ public static partial class Scenes
 		GameObject vfx = Obj("VFX");
 		Add<LensFlare>(Obj("Lens Flare", vfx.transform));
 
-		GameObject cam = MainCamera(new Vector3(0, 1.6f, 0), true);
+		GameObject cam = MainCamera();
 		cam.transform.rotation = Quaternion.Euler(10, 0, 0);
 		Add<FrostEffect>(cam, f => f.enabled = interior);
 

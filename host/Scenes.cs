@@ -17,10 +17,9 @@ public static partial class Scenes
 	}
 
 	// helpers
-	static GameObject Obj(string name, Transform parent = null, int layer = 0)
+	static GameObject Obj(string name, Transform parent = null)
 	{
 		GameObject go = new GameObject(name);
-		go.layer = layer;
 		if (parent != null) go.transform.parent = parent;
 		return go;
 	}
@@ -32,7 +31,6 @@ public static partial class Scenes
 		return c;
 	}
 	static Texture2D Tex(string name) { return new Texture2D(name); }
-	static Texture[] Textures(Type names) { return Enum.GetNames(names).Select(n => (Texture)Tex(n)).ToArray(); }
 
 	static readonly string[] styleNames = {
 		"Button_Back", "Button_Buy", "Button_Cancel", "Button_Details", "Button_Exit", "Button_Help", "Button_MoreGames",
@@ -46,15 +44,15 @@ public static partial class Scenes
 		return skin;
 	}
 
-	static GameObject MainCamera(Vector3 pos, bool kinematic)
+	static GameObject MainCamera()
 	{
 		GameObject cam = Obj("Main Camera");
 		cam.tag = "MainCamera";
-		cam.transform.position = pos;
+		cam.transform.position = new Vector3(0, 1.6f, 0);
 		Add<Camera>(cam);
 		Add<AudioSource>(cam);
 		Add<AudioReverbFilter>(cam);
-		Add<Rigidbody>(cam, r => { r.isKinematic = kinematic; r.useGravity = false; });
+		Add<Rigidbody>(cam, r => { r.isKinematic = true; r.useGravity = false; });
 		return cam;
 	}
 
@@ -78,7 +76,7 @@ public static partial class Scenes
 		m.gameGUISkin = Skin();
 		m.textsStyleZombie = new GUIStyle("TextZombie");
 		m.textsStyleNormal = new GUIStyle("TextNormal");
-		m.textureMisc = Textures(typeof(MenuManager.eTextureMisc));
+		m.textureMisc = Enum.GetNames(typeof(MenuManager.eTextureMisc)).Select(n => (Texture)Tex(n)).ToArray();
 		m.textureProductSel = Enum.GetNames(typeof(IABPluginManager.eProducts)).Take(7).Select(n => (Texture)Tex(n)).ToArray();
 		GameObject background = Asset("ScreenBackground");
 		Add<GUITexture>(background, t => t.texture = Tex("ScreenBackground"));
@@ -94,7 +92,7 @@ public static partial class Scenes
 
 	static void MainMenu()
 	{
-		MainCamera(new Vector3(0, 1.6f, 0), true);
+		MainCamera();
 		GameObject scripts = Obj("Scripts");
 		Managers(scripts, GameManager.eStatus.MainMenu);
 		Add<LanguageManager>(scripts);

@@ -1,13 +1,12 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class CameraTests
 {
 	static float Turned(Quaternion a, Quaternion b)
 	{	return Vector3.Angle(a * Vector3.forward, b * Vector3.forward) + Vector3.Angle(a * Vector3.up, b * Vector3.up);	}
-
-	static CZombie[] Live() { return ZombieManager.zombie.Where(z => z.IsActive() && z.IsAlive()).ToArray(); }
 
 	[Fact]
 	public void TwoFingersTurnTheCameraAndTheZombiesMoveTheOtherWay()

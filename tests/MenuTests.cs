@@ -169,7 +169,8 @@ public class MenuTests
 		GoogleIABManager.TestRaiseConsumePurchaseSucceeded(new GooglePurchase { productId = "gems_pack_1000" });
 		Assert.Equal(1000, PlayerManager.GetStats().GetGems());
 		Assert.False(GameManager.settings.bGemsDoubler);
-		Assert.Equal(1000, AtMainMenu(false, s.prefs) != null ? PlayerManager.GetStats().GetGems() : -1);
+		AtMainMenu(false, s.prefs);
+		Assert.Equal(1000, PlayerManager.GetStats().GetGems());
 	}
 
 	[Fact]

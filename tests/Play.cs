@@ -7,6 +7,9 @@ using Xunit;
 
 public static class Play
 {
+	public static PlayerManager.CStats Stats { get { return PlayerManager.GetStats(); } }
+	public static CZombie[] Live() { return ZombieManager.zombie.Where(z => z.IsActive() && z.IsAlive()).ToArray(); }
+
 	// the main menu's Play, the chapter picture, the first scene's picture: 41_Cave's pre-scene
 	public static Session PreScene(bool debugInfo = false, string prefs = null)
 	{

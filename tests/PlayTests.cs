@@ -1,11 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class PlayTests
 {
-	static PlayerManager.CStats Stats { get { return PlayerManager.GetStats(); } }
-
 	[Fact]
 	public void PreSceneSellsAdvantagesAndPlayStartsTheWaves()
 	{
@@ -60,8 +59,6 @@ public class PlayTests
 		Assert.Equal(1, Stats.GetKilledZombiesForce());
 		Assert.Equal(1, Stats.GetHitZombies());
 	}
-
-	static CZombie[] Live() { return ZombieManager.zombie.Where(z => z.IsActive() && z.IsAlive()).ToArray(); }
 
 	[Fact]
 	public void ASweepKillsTheZombiesItCrosses()

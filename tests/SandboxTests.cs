@@ -13,11 +13,6 @@ public class SandboxTests
 		return s;
 	}
 
-	static string Object(Session s, string pattern)
-	{
-		return Play.WaitFor(s, pattern, 60);
-	}
-
 	[Fact]
 	public void TheTutorialTipsAdvanceAsThePlayerDoesWhatEachAsks()
 	{
@@ -28,18 +23,18 @@ public class SandboxTests
 		Assert.Contains("Tutorial:Pass1", s.Run("swipe2 400 400 700 400"));
 		Assert.Equal(1, MenuManager.nTutorialTip);
 
-		Assert.Contains("Tutorial:Pass2", s.Run("tap " + Object(s, Play.LiveZombie)));
-		string[] at = Object(s, Play.LiveZombie).Split(' ');
+		Assert.Contains("Tutorial:Pass2", s.Run("tap " + Play.WaitFor(s, Play.LiveZombie)));
+		string[] at = Play.WaitFor(s, Play.LiveZombie).Split(' ');
 		Assert.Contains("Tutorial:Pass3", s.Run("drag " + (int.Parse(at[0]) - 200) + " " + at[1] + " " + (int.Parse(at[0]) + 200) + " " + at[1]));
 		Assert.Contains("Tutorial:Pass4", s.Run("tap 422 677"));
 
 		for (int i = 0; i < 30 && MenuManager.nTutorialTip == 4; i++)
-			s.Run("tap " + Object(s, @"^object Zombie\w+_Ragdoll\(Clone\)/Head at"), "wait 0.5", "tap " + Object(s, Play.LiveZombie), "wait 1.6");
+			s.Run("tap " + Play.WaitFor(s, @"^object Zombie\w+_Ragdoll\(Clone\)/Head at"), "wait 0.5", "tap " + Play.WaitFor(s, Play.LiveZombie), "wait 1.6");
 		Assert.Equal(5, MenuManager.nTutorialTip);
 		for (int i = 0; i < 60 && MenuManager.nTutorialTip == 5; i++)
 		{
 			string item = s.Screen().FirstOrDefault(l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^object (Life|Force)\w+\(Clone\) at"));
-			s.Run("tap " + (item != null ? item.Substring(item.IndexOf(" at ") + 4).Replace(',', ' ') : Object(s, Play.LiveZombie)), "wait 0.5");
+			s.Run("tap " + (item != null ? item.Substring(item.IndexOf(" at ") + 4).Replace(',', ' ') : Play.WaitFor(s, Play.LiveZombie)), "wait 0.5");
 		}
 		Assert.Equal(6, MenuManager.nTutorialTip);
 		Assert.Equal(0, ZombieManager.nWave);

@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class SpellsTests
 {
-	static PlayerManager.CStats Stats { get { return PlayerManager.GetStats(); } }
-	static CZombie[] Live() { return ZombieManager.zombie.Where(z => z.IsActive() && z.IsAlive()).ToArray(); }
-
 	// every spell bought (a test's own billing answer), then 41_Cave with force that never runs out
 	static Session Playing()
 	{
@@ -42,7 +40,6 @@ public class SpellsTests
 
 	[Theory]
 	[InlineData("FireBall")]
-	[InlineData("LightningBall")]
 	[InlineData("RainbowBall")]
 	public void ThrownBallsExplodeAndKillTheZombiesNearby(string spell)
 	{

@@ -36,7 +36,6 @@ namespace UnityEngine
 			pendingLevel = null; loadedLevel = null; quitRequested = false;
 			Time.Reset(); Input.Reset(); Random.InitState(seed);
 			GUI.skin = null; GUI.color = Color.white;
-			QualitySettings.level = 0;
 			AudioListener.volume = 1; AudioListener.pause = false;
 		}
 

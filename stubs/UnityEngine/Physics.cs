@@ -97,7 +97,6 @@ namespace UnityEngine
 			set { Rigidbody b = Body; if (b == this) { ownVelocity = value; sleeping = false; } else b.velocity = value; }
 		}
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
@@ -136,7 +135,7 @@ namespace UnityEngine
 		public float breakForce = float.PositiveInfinity, breakTorque = float.PositiveInfinity;
 	}
 
-	public struct SoftJointLimit { public float limit, spring, damper, bounciness; }
+	public struct SoftJointLimit { }
 
 	public class CharacterJoint : Joint
 	{

@@ -28,7 +28,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}
@@ -204,8 +203,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static int level;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
 	}
 
 	// no Java VM here: every Android call fails
@@ -224,8 +222,7 @@ namespace UnityEngine
 	// no network here: a request never completes
 	public class WWW
 	{
-		public WWW(string url) { error = "no network here: " + url; }
-		public string error;
+		public WWW(string url) { }
 		public byte[] bytes { get { return new byte[0]; } }
 		public int size { get { return 0; } }
 	}

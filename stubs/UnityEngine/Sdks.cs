@@ -23,7 +23,7 @@ public static class GA
 
 public class GooglePurchase
 {
-	public enum GooglePurchaseState { Purchased, Canceled, Refunded }
+	public enum GooglePurchaseState { Purchased }
 	public string productId;
 	public GooglePurchaseState purchaseState;
 	public long purchaseTime;
@@ -54,8 +54,6 @@ public static class GoogleIABManager
 	// for tests only: what the store would answer for a paid product
 	public static void TestRaiseQueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
 	{	if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, skus);	}
-	public static void TestRaisePurchaseSucceeded(GooglePurchase purchase)
-	{	if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase);	}
 	public static void TestRaiseConsumePurchaseSucceeded(GooglePurchase purchase)
 	{	if (consumePurchaseSucceededEvent != null) consumePurchaseSucceededEvent(purchase);	}
 }

@@ -22,10 +22,7 @@ public class CameraFade : MonoBehaviour {
 
 	// alpha of the fade colour now: from full to none when fading in, from none to full when fading out
 	private static float GetAlpha() {
-		if (instance == null) {
-			return 0.0f;
-		}
-		float t = (instance.duration > 0.0f) ? Mathf.Clamp01((Time.realtimeSinceStartup - instance.timeStart) / instance.duration) : 1.0f;
+		float t = Mathf.Clamp01((Time.realtimeSinceStartup - instance.timeStart) / instance.duration);
 		return instance.color.a * (instance.bFadeIn ? 1.0f - t : t);
 	}
 

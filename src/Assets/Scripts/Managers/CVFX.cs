@@ -159,11 +159,6 @@ public class CVFX {
 		if (!IsActive())
 			return;
 
-		if (!GObj) {
-			active = false;
-			return;
-		}
-
 		bool bTimeOut = GameManager.TimePassed(timeInit) > maxtime;
 		Vector3 playerPos = PlayerManager.GetPos();
 
