@@ -14,7 +14,7 @@ public static class Program
 		string line;
 		while (!game.Ended && (line = input.ReadLine()) != null)
 			game.Run(line);
-		game.Quit();
+		if (!game.Ended) game.Quit();
 		return 0;
 	}
 }
