@@ -91,6 +91,7 @@ public class InputManager : MonoBehaviour
 		
 		break;
 	  }
+	  if(!draggerActive) { return false; }
 	  
       dragJoint.transform.position = hit.point;
       dragJoint.anchor 	  		   = Vector3.zero;

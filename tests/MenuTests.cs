@@ -85,6 +85,8 @@ public class MenuTests
 		for (int i = 0; i < 3; i++) s.Run("tap 896 432");
 		s.Run("tap 384 432", "wait 0.1");
 		Assert.Contains("label \"TIP 3 / 10\"", Text(s));
+		s.Tap("label \"CREDITS\"");
+		Assert.Contains("label \"TESTING\"", Text(s));
 		s.Run(Back, "wait 1");
 		Assert.Contains("button Button_Settings", Text(s));
 	}
@@ -180,8 +182,10 @@ public class MenuTests
 		s.Tap("button Button_Buy");
 		s.Run("tap 345 91", "tap 785 91", "wait 1", Back, "wait 1");
 		s.Tap("button Button_Play");
-		Assert.Contains("label \"THE CAVE\"", Text(s));
-		s.Tap("texture Chapter4");
+		Assert.Contains("label \"THE VILLAGE\"", Text(s));
+		s.Run("tap 1088 353", "wait 1");
+		Assert.Contains("label \"THE CEMETERY\"", Text(s));
+		Play.ToTheCave(s);
 		string screen = Text(s);
 		Assert.Contains("label \"SMELL OF DEATH\"", screen);
 		Assert.Contains("texture IconStar", screen);

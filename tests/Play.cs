@@ -20,10 +20,18 @@ public static class Play
 			s.Run("tap 785 91", "wait 1", "tap 102 634", "wait 1");
 		}
 		s.Tap("button Button_Play");
-		s.Tap("texture Chapter4");
+		ToTheCave(s);
 		s.Run("tap " + s.At("texture Scene41"), "wait 2");
 		Assert.Equal("41_Cave", Engine.loadedLevel);
 		return s;
+	}
+
+	// the chapter select opens at the last played chapter; the window on the right is tapped until
+	// The Cave is in the middle, and then The Cave
+	public static void ToTheCave(Session s)
+	{
+		for (int i = 0; i < 3 && !s.Screen().Contains("texture Chapter4 at 640,350"); i++) s.Run("tap 1088 353", "wait 1");
+		s.Tap("texture Chapter4");
 	}
 
 	public static Session Playing(bool debugInfo = false, string prefs = null)

@@ -86,7 +86,12 @@ public class PlayTests
 				return dead != null;
 			}, 120, "no two zombies attacking");
 			dead.Kill();
-			s.Run("wait 1.6");
+			// a short drag over a body killed under 1.5 s ago starts no drag, and so uses no force
+			s.Run("wait 0.5");
+			int drags = Engine.sounds.Count(x => x.EndsWith(": Spell_DragZombie"));
+			Vector3 fresh = Camera.main.WorldToScreenPoint(dead.GetPos() + Vector3.up * 0.75f);
+			s.Run("drag " + Engine.Pixel(fresh.x) + " " + Engine.Pixel(Screen.height - fresh.y) + " " + (Engine.Pixel(fresh.x) + 14) + " " + Engine.Pixel(Screen.height - fresh.y), "wait 1.1");
+			Assert.Equal(drags, Engine.sounds.Count(x => x.EndsWith(": Spell_DragZombie")));
 			Vector3 head = Camera.main.WorldToScreenPoint(dead.GetPos() + Vector3.up * 0.75f), through = Camera.main.WorldToScreenPoint(target.GetPos() + Vector3.up);
 			RaycastHit hit;
 			if (!target.IsAlive() || Physics.Raycast(Camera.main.ScreenPointToRay(head), out hit, Mathf.Infinity, InputManager.lMZombies))
@@ -217,7 +222,7 @@ public class PlayTests
 		s.Run("wait 1");
 		Assert.Equal("00_MainMenu", Engine.loadedLevel);
 		s.Tap("button Button_Play");
-		s.Tap("texture Chapter4");
+		Play.ToTheCave(s);
 		Assert.Contains("label \" " + score.ToString("N0", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "\"", MenuTests.Text(s));
 	}
 

@@ -1818,6 +1818,19 @@ public class MenuManager : MonoBehaviour
 		}
 		DrawText (new Vector2 (sPos.x, sPos.y), sOptions [(int)eHelpScreen.Tips], null, GetFontSize (eFontSize.Small), TextAnchor.MiddleCenter, textColorActive, true);
 		
+		sPos.x += sSize [2].x / 2 + sSize [3].x / 2;
+		rect = new Rect (sPos.x, sPos.y, sSize [3].x, sSize [3].y);
+		if (AnyInputInsideRect (AbsInputCoord (rect))) {  
+			bInputOnGUI = true;
+		}
+		newVal = GUI.Toggle (AbsScreenCoord (rect), currentHelpScreen == eHelpScreen.Credits, string.Empty, GUI.skin.GetStyle ("SelectBox"));
+		if (newVal && currentHelpScreen != eHelpScreen.Credits && !AnyActiveDialog ()) {
+			currentHelpScreen = eHelpScreen.Credits;
+			
+			SFXManager.PutSound (SFXManager.eSFX.UI_Toggle_Button_On, SFXManager.cameraAS);
+		}
+		DrawText (new Vector2 (sPos.x, sPos.y), sOptions [(int)eHelpScreen.Credits], null, GetFontSize (eFontSize.Small), TextAnchor.MiddleCenter, textColorActive, true);
+		
 		rect = AbsScreenCoord (0.5f, pos.y - 0.07f, 2, 0.005f);
 		GUI.DrawTexture (rect, textureMisc [(int)eTextureMisc.SliderMark]);
 		
@@ -1954,8 +1967,8 @@ public class MenuManager : MonoBehaviour
 			rectDialog.y -= 0.12f;
 			
 			DateTime curr = DateTime.Now;
-			DateTime remain = timeLimitDiscount;
-			str = LanguageManager.GetString (LanguageManager.eStrings.DialogDiscount3) + (remain.Day - curr.Day) + " " + LanguageManager.GetString (LanguageManager.eStrings.DialogDiscount4) + "  " + (remain.Hour - curr.Hour).ToString ("D2") + ":" + (remain.Minute - curr.Minute).ToString ("D2") + ":" + (remain.Second - curr.Second).ToString ("D2");
+			TimeSpan remain = timeLimitDiscount > curr ? timeLimitDiscount - curr : TimeSpan.Zero;
+			str = LanguageManager.GetString (LanguageManager.eStrings.DialogDiscount3) + remain.Days + " " + LanguageManager.GetString (LanguageManager.eStrings.DialogDiscount4) + "  " + remain.Hours.ToString ("D2") + ":" + remain.Minutes.ToString ("D2") + ":" + remain.Seconds.ToString ("D2");
 			DrawTextRect (rectDialog, str, GetFontSize (eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormal, true);
 		}
 		else {

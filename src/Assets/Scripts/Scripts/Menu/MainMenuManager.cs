@@ -427,12 +427,18 @@ public class MainMenuManager : MenuManager {
 	}
 	//
 	private void MenuScreenChapterSel() {
-		chapterSelWS.sel = 3;
+		chapterSelWS.sel = Mathf.RoundToInt(scrollX / chapterSelWS.maxDistX);
+		chapterSelWS.sel = Mathf.Clamp (chapterSelWS.sel, 0, chapterSelWS.num - 1);
 		// Lock scroll in selectedChapter
 			if (!AnyInput() && Mathf.Abs(scrollX-newScrollX) < 0.01f) {
 				SetNewScrollX(chapterSelWS.sel*chapterSelWS.maxDistX);
 			}
-		//
+		// Each Window Div
+		for (int ii = 0; ii < chapterSelWS.num; ii++) {
+			if (ii != chapterSelWS.sel) {
+				WindowChapterSel(ii, new Rect(chapterSelWS.rect.x + ii*chapterSelWS.maxDistX - scrollX, chapterSelWS.rect.y, chapterSelWS.rect.width, chapterSelWS.rect.height), true, true, false, false);
+			}
+		}
 		WindowChapterSel(chapterSelWS.sel, new Rect(chapterSelWS.rect.x + chapterSelWS.sel*chapterSelWS.maxDistX - scrollX, chapterSelWS.rect.y, chapterSelWS.rect.width, chapterSelWS.rect.height), true, true, true, true);
 		// Gems
 		string	goldCounter = PlayerManager.GetStats().GetGems().ToString("N0", LanguageManager.GetCurrentCultureInfo());
