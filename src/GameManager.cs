@@ -721,7 +721,7 @@ public class GameManager : MonoBehaviour
 		stats.SetUnlockedScene(0, true, false);
 		
 		//Unlocked Spells
-		for (int nSpell = 0; nSpell < 12; nSpell++)
+		for (int nSpell = 0; nSpell < (int)PlayerManager.eSpells.MaxSpells; nSpell++)
 		{
 			sKey = "UnlockedSpell" + nSpell;
 			if (PlayerPrefs.HasKey(MD5Encrypt(sKey)) && GetPlayerPrefsEncryptedString(sKey, sSecretKey, out sEncrypted) && 
@@ -739,7 +739,7 @@ public class GameManager : MonoBehaviour
 		stats.SetUnlockedSpell(8, true, false);
 
 		//Unlocked Achievement
-		for (int nAchievement = 0; nAchievement < 20; nAchievement++)
+		for (int nAchievement = 0; nAchievement < (int)PlayerManager.eAchievements.MaxAchievements; nAchievement++)
 		{
 			sKey = "UnlockedAchievement" + nAchievement;
 			if (PlayerPrefs.HasKey(MD5Encrypt(sKey)) && GetPlayerPrefsEncryptedString(sKey, sSecretKey, out sEncrypted) && 
@@ -914,7 +914,7 @@ public class GameManager : MonoBehaviour
 		}
 
 		//Unlocked Spells
-		for (int nSpell = 0; nSpell < 12; nSpell++)
+		for (int nSpell = 0; nSpell < (int)PlayerManager.eSpells.MaxSpells; nSpell++)
 		{
 			sKey = "UnlockedSpell" + nSpell;
 			sValue = stats.GetUnlockedSpell(nSpell).ToString();
@@ -922,7 +922,7 @@ public class GameManager : MonoBehaviour
 		}
 
 		//Unlocked Achievement
-		for (int nAchievement = 0; nAchievement < 20; nAchievement++)
+		for (int nAchievement = 0; nAchievement < (int)PlayerManager.eAchievements.MaxAchievements; nAchievement++)
 		{
 			sKey = "UnlockedAchievement" + nAchievement;
 			sValue = stats.GetUnlockedAchievement(nAchievement).ToString();

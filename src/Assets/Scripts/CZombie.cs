@@ -937,37 +937,37 @@ public class CZombie {
 		switch (zAniMovFinal) {
 			case ZombieData.eZAniMov.Walk:
 				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
-					footAS.clip = SFXManager.sAcSFX[64];
+					footAS.clip = SFXManager.sAcSFX[(int)SFXManager.eSFX.Zombie_Footsteps_Walk_Forest];
 					footAS.pitch = 0.318f;
 				} else {
-					footAS.clip = SFXManager.sAcSFX[65];
+					footAS.clip = SFXManager.sAcSFX[(int)SFXManager.eSFX.Zombie_Footsteps_Walk_Stone];
 					footAS.pitch = 0.34540045f;
 				}
 				break;
 			case ZombieData.eZAniMov.WalkInjured:
 				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
-					footAS.clip = SFXManager.sAcSFX[62];
+					footAS.clip = SFXManager.sAcSFX[(int)SFXManager.eSFX.Zombie_Footsteps_Walk2_Forest];
 					footAS.pitch = 1.2956297f;
 				} else {
-					footAS.clip = SFXManager.sAcSFX[63];
+					footAS.clip = SFXManager.sAcSFX[(int)SFXManager.eSFX.Zombie_Footsteps_Walk2_Stone];
 					footAS.pitch = 1.3479005f;
 				}
 				break;
 			case ZombieData.eZAniMov.Crawl:
 				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
-					footAS.clip = SFXManager.sAcSFX[60];
+					footAS.clip = SFXManager.sAcSFX[(int)SFXManager.eSFX.Zombie_Footsteps_Crawl_Forest];
 					footAS.pitch = 0.486785f;
 				} else {
-					footAS.clip = SFXManager.sAcSFX[61];
+					footAS.clip = SFXManager.sAcSFX[(int)SFXManager.eSFX.Zombie_Footsteps_Crawl_Stone];
 					footAS.pitch = 0.486785f;
 				}
 				break;
 			case ZombieData.eZAniMov.Run:
 				if (GameManager.sceneData.terrainType == SceneData.eTerrainType.Soil) {
-					footAS.clip = SFXManager.sAcSFX[64];
+					footAS.clip = SFXManager.sAcSFX[(int)SFXManager.eSFX.Zombie_Footsteps_Walk_Forest];
 					footAS.pitch = 1.50f;
 				} else {
-					footAS.clip = SFXManager.sAcSFX[65];
+					footAS.clip = SFXManager.sAcSFX[(int)SFXManager.eSFX.Zombie_Footsteps_Walk_Stone];
 					footAS.pitch = 1.74125f;
 				}
 				break;

@@ -1270,7 +1270,7 @@ public class MenuManager : MonoBehaviour
 		         GUI.skin.GetStyle ("Button_Play"), null)) {
 			GameManager.settings.language++;
 			
-			if ((int)GameManager.settings.language >= 5) {
+			if (GameManager.settings.language >= LanguageManager.eLanguageSupported.MaxLanguages) {
 				GameManager.settings.language = LanguageManager.eLanguageSupported.English;
 			}
 		}

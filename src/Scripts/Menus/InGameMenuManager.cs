@@ -108,19 +108,19 @@ public class InGameMenuManager : MenuManager {
 
 		string str = PlayerManager.GetStats().GetGems().ToString("N0", LanguageManager.GetCurrentCultureInfo());
 
-		DrawText(dcoord, str, textureMisc[2], GetFontSize(eFontSize.Normal), TextAnchor.MiddleRight, textColorGems);
+		DrawText(dcoord, str, textureMisc[(int)eTextureMisc.IconGem], GetFontSize(eFontSize.Normal), TextAnchor.MiddleRight, textColorGems);
 
 		dcoord.x = coord.x;
 		
-		str = LanguageManager.GetString((LanguageManager.eStrings)(143 + (int)GameManager.sceneData.chapter));
+		str = LanguageManager.GetString(LanguageManager.eStrings.TheVillage + (int)GameManager.sceneData.chapter);
 		
 		DrawText(dcoord, str, null, GetFontSize(eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormalDark);
 
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.8f;
 		
-		str = LanguageManager.GetString((LanguageManager.eStrings)(148 + (int)GameManager.sceneData.scene));
+		str = LanguageManager.GetString(LanguageManager.eStrings.SceneI + (int)GameManager.sceneData.scene);
 
-		str = str + ": " + LanguageManager.GetString((LanguageManager.eStrings)(173 + (int)GameManager.sceneData.scene));
+		str = str + ": " + LanguageManager.GetString(LanguageManager.eStrings.VillageI + (int)GameManager.sceneData.scene);
 		
 		DrawText(dcoord, str, null, GetFontSize(eFontSize.Normal), TextAnchor.MiddleCenter);
 
@@ -128,7 +128,7 @@ public class InGameMenuManager : MenuManager {
 
 		Rect rCoord = AbsScreenCoord(0.5f, dcoord.y, 2.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Small, true) * 0.5f + 0.015f;
 
@@ -148,7 +148,7 @@ public class InGameMenuManager : MenuManager {
 
 		rCoord = AbsScreenCoord(0.5f, dcoord.y, 3.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Small, true) * 0.5f + 0.015f;
 
@@ -221,9 +221,9 @@ public class InGameMenuManager : MenuManager {
 
 			str = adv.priceGems.ToString("N0", LanguageManager.GetCurrentCultureInfo());
 
-			DrawText(new Vector2(dcoord.x - bigButtonSize.x * 0.058f , dcoord.y - bigButtonSize.y * 0.28f), str, textureMisc[2], GetFontSize(eFontSize.Small), TextAnchor.MiddleCenter, textColorGems);
+			DrawText(new Vector2(dcoord.x - bigButtonSize.x * 0.058f , dcoord.y - bigButtonSize.y * 0.28f), str, textureMisc[(int)eTextureMisc.IconGem], GetFontSize(eFontSize.Small), TextAnchor.MiddleCenter, textColorGems);
 				
-			str = LanguageManager.GetString((LanguageManager.eStrings)(226 + i));
+			str = LanguageManager.GetString(LanguageManager.eStrings.AdvResistance + i);
 			    
 			DrawText(new Vector2(dcoord.x, dcoord.y - bigButtonSize.y * 0.58f), str, null, GetFontSize(eFontSize.VerySmall), TextAnchor.UpperCenter, textColorActive);
 
@@ -234,7 +234,7 @@ public class InGameMenuManager : MenuManager {
 
 		rCoord = AbsScreenCoord(0.5f, dcoord.y, 2.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Small, true) * 0.5f + 0.015f;
 
@@ -300,34 +300,34 @@ public class InGameMenuManager : MenuManager {
 
 			MenuManager.ChangeCurrentScreen(MenuManager.eMenuScreen.Game);
 
-			if(PlayerManager.advData[0].bActive) {
+			if(PlayerManager.advData[(int)PlayerManager.eAdvTypes.Resistance].bActive) {
 				GA.API.Design.NewEvent("Gems:Buy:Advantage:Resistance");
 				
-				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[0].priceGems);
+				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[(int)PlayerManager.eAdvTypes.Resistance].priceGems);
 			}
 
-			if(PlayerManager.advData[1].bActive) {
+			if(PlayerManager.advData[(int)PlayerManager.eAdvTypes.ForceCost].bActive) {
 				GA.API.Design.NewEvent("Gems:Buy:Advantage:ForceCost");
 
-				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[1].priceGems);
+				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[(int)PlayerManager.eAdvTypes.ForceCost].priceGems);
 			}
 
-			if(PlayerManager.advData[2].bActive) {
+			if(PlayerManager.advData[(int)PlayerManager.eAdvTypes.MorePotions].bActive) {
 				GA.API.Design.NewEvent("Gems:Buy:Advantage:MorePotions");
 				
-				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[2].priceGems);
+				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[(int)PlayerManager.eAdvTypes.MorePotions].priceGems);
 			}
 
-			if(PlayerManager.advData[3].bActive) {
+			if(PlayerManager.advData[(int)PlayerManager.eAdvTypes.RecoverFaster].bActive) {
 				GA.API.Design.NewEvent("Gems:Buy:Advantage:RecoverFaster");
 
-				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[3].priceGems);
+				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[(int)PlayerManager.eAdvTypes.RecoverFaster].priceGems);
 			}
 
-			if(PlayerManager.advData[4].bActive) {
+			if(PlayerManager.advData[(int)PlayerManager.eAdvTypes.HitHarder].bActive) {
 				GA.API.Design.NewEvent("Gems:Buy:Advantage:HitHarder");
 				
-				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[4].priceGems);
+				GA.API.Design.NewEvent("Gems:Buy:Cost", PlayerManager.advData[(int)PlayerManager.eAdvTypes.HitHarder].priceGems);
 			}
 		}
 
@@ -380,15 +380,15 @@ public class InGameMenuManager : MenuManager {
 		Vector2 coord = new Vector2(0.5f, 0.91f);
 		Vector2 dcoord = coord;
 
-		string str = LanguageManager.GetString((LanguageManager.eStrings)(143 + (int)GameManager.sceneData.chapter));
+		string str = LanguageManager.GetString(LanguageManager.eStrings.TheVillage + (int)GameManager.sceneData.chapter);
 		
 		DrawText(dcoord, str, null, GetFontSize(eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormalDark);
 
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.8f;
 		
-		str = LanguageManager.GetString((LanguageManager.eStrings)(148 + (int)GameManager.sceneData.scene));
+		str = LanguageManager.GetString(LanguageManager.eStrings.SceneI + (int)GameManager.sceneData.scene);
 
-		str = str + ": " + LanguageManager.GetString((LanguageManager.eStrings)(173 + (int)GameManager.sceneData.scene));
+		str = str + ": " + LanguageManager.GetString(LanguageManager.eStrings.VillageI + (int)GameManager.sceneData.scene);
 		
 		DrawText(dcoord, str, null, GetFontSize(eFontSize.Normal), TextAnchor.MiddleCenter);
 
@@ -396,7 +396,7 @@ public class InGameMenuManager : MenuManager {
 
 		Rect rCoord = AbsScreenCoord(0.5f, dcoord.y, 2.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.5f + 0.015f;
 
@@ -456,7 +456,7 @@ public class InGameMenuManager : MenuManager {
 
 		rCoord = AbsScreenCoord(0.5f, dcoord.y, 3.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Big, true) * 0.55f + 0.015f;
 
@@ -609,15 +609,15 @@ public class InGameMenuManager : MenuManager {
 
 		PlayerManager.CStats playerStats = PlayerManager.GetStats();
 
-		string str = LanguageManager.GetString((LanguageManager.eStrings)(143 + (int)GameManager.sceneData.chapter));
+		string str = LanguageManager.GetString(LanguageManager.eStrings.TheVillage + (int)GameManager.sceneData.chapter);
 		
 		DrawText(dcoord, str, null, GetFontSize(eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormalDark);
 
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.8f;
 		
-		str = LanguageManager.GetString((LanguageManager.eStrings)(148 + (int)GameManager.sceneData.scene));
+		str = LanguageManager.GetString(LanguageManager.eStrings.SceneI + (int)GameManager.sceneData.scene);
 
-		str = str + ": " + LanguageManager.GetString((LanguageManager.eStrings)(173 + (int)GameManager.sceneData.scene));
+		str = str + ": " + LanguageManager.GetString(LanguageManager.eStrings.VillageI + (int)GameManager.sceneData.scene);
 		
 		DrawText(dcoord, str, null, GetFontSize(eFontSize.Normal), TextAnchor.MiddleCenter);
 
@@ -631,7 +631,7 @@ public class InGameMenuManager : MenuManager {
 
 		Rect rCoord = AbsScreenCoord(0.5f, dcoord.y, 2.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.5f + 0.015f;
 
@@ -664,7 +664,7 @@ public class InGameMenuManager : MenuManager {
 
 		rCoord = AbsScreenCoord(0.5f, dcoord.y - 0.15f, 0.015f, 0.4f);
 
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 
 		float fCol1Offset = 0.1f;
 		float fCol2Offset = 0.47f;
@@ -833,7 +833,7 @@ public class InGameMenuManager : MenuManager {
 
 		rCoord = AbsScreenCoord(0.5f, dcoord.y, 3.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.5f + 0.015f;
 
@@ -884,19 +884,19 @@ public class InGameMenuManager : MenuManager {
 
 		string str = PlayerManager.GetStats().GetGems().ToString("N0", LanguageManager.GetCurrentCultureInfo());
 
-		DrawText(dcoord, str, textureMisc[2], GetFontSize(eFontSize.Normal), TextAnchor.MiddleRight, textColorGems);
+		DrawText(dcoord, str, textureMisc[(int)eTextureMisc.IconGem], GetFontSize(eFontSize.Normal), TextAnchor.MiddleRight, textColorGems);
 
 		dcoord.x = coord.x;
 		
-		str = LanguageManager.GetString((LanguageManager.eStrings)(143 + (int)GameManager.sceneData.chapter));
+		str = LanguageManager.GetString(LanguageManager.eStrings.TheVillage + (int)GameManager.sceneData.chapter);
 		
 		DrawText(dcoord, str, null, GetFontSize(eFontSize.Normal), TextAnchor.MiddleCenter, textColorNormalDark);
 
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.8f;
 		
-		str = LanguageManager.GetString((LanguageManager.eStrings)(148 + (int)GameManager.sceneData.scene));
+		str = LanguageManager.GetString(LanguageManager.eStrings.SceneI + (int)GameManager.sceneData.scene);
 
-		str = str + ": " + LanguageManager.GetString((LanguageManager.eStrings)(173 + (int)GameManager.sceneData.scene));
+		str = str + ": " + LanguageManager.GetString(LanguageManager.eStrings.VillageI + (int)GameManager.sceneData.scene);
 		
 		DrawText(dcoord, str, null, GetFontSize(eFontSize.Normal), TextAnchor.MiddleCenter);
 
@@ -904,7 +904,7 @@ public class InGameMenuManager : MenuManager {
 
 		Rect rCoord = AbsScreenCoord(0.5f, dcoord.y, 2.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.5f + 0.015f;
 
@@ -957,7 +957,7 @@ public class InGameMenuManager : MenuManager {
 
 		rCoord = AbsScreenCoord(0.5f, dcoord.y, 3.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.5f + 0.015f;
 
@@ -998,7 +998,7 @@ public class InGameMenuManager : MenuManager {
 
 		rCoord = AbsScreenCoord(0.5f, dcoord.y, 3.0f, 0.005f);
 		
-		GUI.DrawTexture(rCoord, textureMisc[4]);
+		GUI.DrawTexture(rCoord, textureMisc[(int)eTextureMisc.SliderMark]);
 		
 		dcoord.y -= GetFontSize(eFontSize.Normal, true) * 0.5f + 0.015f;
 

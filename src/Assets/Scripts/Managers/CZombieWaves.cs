@@ -106,8 +106,8 @@ public class CZombieWaves
 		if(bItemsGenerated)
 			return false;
 		
-		if(PlayerManager.advData[2].bActive) {
-			float p = PlayerManager.advData[2].iValue/100.0f;
+		if(PlayerManager.advData[(int)PlayerManager.eAdvTypes.MorePotions].bActive) {
+			float p = PlayerManager.advData[(int)PlayerManager.eAdvTypes.MorePotions].iValue/100.0f;
 			
 			srd.itemFreq *= 1.0f + p;
 			
@@ -277,10 +277,10 @@ public class CZombieWaves
 		srd.maxWaves				= constMaxWaves;
 		srd.maxZombiesWave			= constMaxZombiesWave;
 		
-		if(nScene == 0) {
+		if(nScene == (int)SceneData.eScene.Scene_I) {
 			srd.maxWaves			= 10;
 			srd.maxZombiesWave		= 15;
-		} else if(nScene == 1) {
+		} else if(nScene == (int)SceneData.eScene.Scene_II) {
 			srd.maxWaves			= 15;
 			srd.maxZombiesWave		= 15;	
 		}
