@@ -356,7 +356,7 @@ public class InputManager : MonoBehaviour
                 VFXManager.QueueVFX(VFXManager.eVFXtype.PentagramRitual, ze.GetPos() + ( toCamera.normalized*0.5f ), Vector3.zero);
               }
 
-              CameraFade.StartAlphaFade((Color32)new Color32(255, 0, 0, 100), true, 1);
+              CameraFade.StartAlphaFade(new Color32(255, 0, 0, 100), true, 1);
 		      StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellSlowdown].tex, GUIManager.colorEnabled,  GUIManager.colorHighlighted));
 
               stats.AddForce(-PlayerManager.SpellForceCost(PlayerManager.eSpells.Slowdown), true);
@@ -386,7 +386,7 @@ public class InputManager : MonoBehaviour
                 VFXManager.QueueVFX(VFXManager.eVFXtype.DeathExplosion, fxPos + ( toCamera.normalized*0.5f ), Vector3.zero);
               }
 
-              CameraFade.StartAlphaFade((Color32)new Color32(255, 255, 255, 100), true, 1);
+              CameraFade.StartAlphaFade(new Color32(255, 255, 255, 100), true, 1);
 		      StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellParalysis].tex, GUIManager.colorEnabled, GUIManager.colorHighlighted));
 
               stats.AddForce(-PlayerManager.SpellForceCost(PlayerManager.eSpells.Paralysis), true);
@@ -406,7 +406,7 @@ public class InputManager : MonoBehaviour
 			if(PlayerManager.SpellCanBeUsed(PlayerManager.eSpells.Shield))
 			{ VFXManager.QueueVFX(VFXManager.eVFXtype.Shield, Camera.main.transform.position, Vector3.zero);
 
-              CameraFade.StartAlphaFade((Color32)new Color32(255, 0, 0, 100), true, 1.5f);
+              CameraFade.StartAlphaFade(new Color32(255, 0, 0, 100), true, 1.5f);
 		      StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellShield].tex, GUIManager.colorEnabled, GUIManager.colorHighlighted));
 
               stats.AddForce(-PlayerManager.SpellForceCost(PlayerManager.eSpells.Shield), true);
@@ -425,7 +425,7 @@ public class InputManager : MonoBehaviour
 			if(PlayerManager.SpellCanBeUsed(PlayerManager.eSpells.ForceShield))
 			{ VFXManager.QueueVFX(VFXManager.eVFXtype.ForceShield, Camera.main.transform.position, Vector3.zero);
 
-              CameraFade.StartAlphaFade((Color32)new Color32(139, 173, 255, 255), true, 1.5f);
+              CameraFade.StartAlphaFade(new Color32(139, 173, 255, 255), true, 1.5f);
 		      StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellForceShield].tex, GUIManager.colorEnabled, GUIManager.colorHighlighted));
 
               stats.AddForce(-PlayerManager.SpellForceCost(PlayerManager.eSpells.ForceShield), true);
@@ -561,7 +561,7 @@ public class InputManager : MonoBehaviour
             VFXManager.QueueVFX(VFXManager.eVFXtype.FireExplosion, groundPos, Vector3.zero);
 		  }
 		  
-          CameraFade.StartAlphaFade((Color32)new Color32(255, 200, 150, 255), true, 0.25f);
+          CameraFade.StartAlphaFade(new Color32(255, 200, 150, 255), true, 0.25f);
 		  StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellFireWall].tex, GUIManager.colorEnabled,  GUIManager.colorHighlighted));
 		  PlayerManager.spellData[(int)PlayerManager.spell].timeUsed = Time.time;
           PlayerManager.spell = PlayerManager.eSpells.Force;
@@ -573,7 +573,7 @@ public class InputManager : MonoBehaviour
 
           VFXManager.QueueVFX(VFXManager.eVFXtype.LightningBall, Camera.main.transform.position, hit.point);
 
-          CameraFade.StartAlphaFade((Color)Color.white, true, 0.25f);
+          CameraFade.StartAlphaFade(Color.white, true, 0.25f);
 		  StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellLightningBall].tex, GUIManager.colorEnabled,  GUIManager.colorHighlighted));
 		  PlayerManager.spellData[(int)PlayerManager.spell].timeUsed = Time.time;
           PlayerManager.spell = PlayerManager.eSpells.Force;
@@ -601,7 +601,7 @@ public class InputManager : MonoBehaviour
 			}
 		  }
 		  
-          CameraFade.StartAlphaFade((Color)Color.white, true, 0.5f);
+          CameraFade.StartAlphaFade(Color.white, true, 0.5f);
 		  StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellLightningBolt].tex, GUIManager.colorEnabled,  GUIManager.colorHighlighted));
 		  PlayerManager.spellData[(int)PlayerManager.spell].timeUsed = Time.time;
           PlayerManager.spell = PlayerManager.eSpells.Force;
@@ -614,7 +614,7 @@ public class InputManager : MonoBehaviour
           Vector3 skyPos = Camera.main.transform.position + new Vector3(Random.Range(-5.0f,5.0f), 5.0f,Random.Range(5.0f,10.0f));
           VFXManager.QueueVFX(VFXManager.eVFXtype.RainbowBall, skyPos, hit.point);
 
-          CameraFade.StartAlphaFade((Color32)new Color32(139, 173, 255, 255), true, 0.5f);
+          CameraFade.StartAlphaFade(new Color32(139, 173, 255, 255), true, 0.5f);
 		  StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellRainbowBall].tex, GUIManager.colorEnabled,  GUIManager.colorHighlighted));
 		  PlayerManager.spellData[(int)PlayerManager.spell].timeUsed = Time.time;
           PlayerManager.spell = PlayerManager.eSpells.Force;
@@ -643,7 +643,7 @@ public class InputManager : MonoBehaviour
 			PlayerManager.GetStats().AddKilledZombiesSpells(1);
 		  }
 
-          CameraFade.StartAlphaFade((Color32)new Color32(116, 109, 96, 200), true, 0.5f);
+          CameraFade.StartAlphaFade(new Color32(116, 109, 96, 200), true, 0.5f);
 		  StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellWhirlwind].tex, GUIManager.colorEnabled,  GUIManager.colorHighlighted));
 		  PlayerManager.spellData[(int)PlayerManager.spell].timeUsed = Time.time;
           PlayerManager.spell = PlayerManager.eSpells.Force;
@@ -668,7 +668,7 @@ public class InputManager : MonoBehaviour
 			PlayerManager.GetStats().AddKilledZombiesSpells(1);
 		  }
 
-          CameraFade.StartAlphaFade((Color)Color.white, true, 1.0f);
+          CameraFade.StartAlphaFade(Color.white, true, 1.0f);
 		  StartCoroutine(GUIManager.HighlightGUITexture(GUIManager.iGUI[(int)GUIManager.eGUIelement.IconSpellBlackHole].tex, GUIManager.colorEnabled,  GUIManager.colorHighlighted));
 		  PlayerManager.spellData[(int)PlayerManager.spell].timeUsed = Time.time;
           PlayerManager.spell = PlayerManager.eSpells.Force;

@@ -1068,7 +1068,7 @@ public class CZombie {
 	private void UpdateAnimation() {
 		AnimatorStateInfo currentState = animator.GetCurrentAnimatorStateInfo(0);
 		oldPercentCurrentAni = percentCurrentAni;
-		percentCurrentAni = currentState.normalizedTime - (float)((int)currentState.normalizedTime);
+		percentCurrentAni = currentState.normalizedTime - (int)currentState.normalizedTime;
 		aniHash = currentState.nameHash;
 		// checks if set to zero after event x passed last frame
 		if (aniHash != oldAniHash) {

@@ -180,7 +180,7 @@ public class GUIManager : MonoBehaviour
 			if (GameManager.sceneData.scene == SceneData.eScene.Sandbox && iGUI[n].id == eGUIelement.IconZombies) bEnableGObj = false;
 			if (GameManager.sceneData.scene != SceneData.eScene.Sandbox && iGUI[n].id == eGUIelement.ButtonHelp) bEnableGObj = false;
 			if (iGUI[n].id >= eGUIelement.IconSpellForce && iGUI[n].id <= eGUIelement.IconSpellForceShield)
-				if (!PlayerManager.GetStats().GetUnlockedSpell((int)(iGUI[n].id - eGUIelement.IconSpellForce))) bEnableGObj = false;
+				if (!PlayerManager.GetStats().GetUnlockedSpell(iGUI[n].id - eGUIelement.IconSpellForce)) bEnableGObj = false;
 			
 			if (bEnableGObj) iGUI[n].GObj = (GameObject)Instantiate(masterGUIGObj[n]);
 			

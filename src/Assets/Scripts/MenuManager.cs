@@ -132,7 +132,7 @@ public class MenuManager : MonoBehaviour
 
 	public static float ScreenRatio ()
 	{
-		return (float)Screen.width / (float)Screen.height;
+		return (float)Screen.width / Screen.height;
 	}
 
 	public static float RelScreenX (float screenX)
@@ -419,7 +419,7 @@ public class MenuManager : MonoBehaviour
 		}
 
 		sTextsStyle.fontSize = (int)AbsScreenY (sizeY);
-		sTextsStyle.alignment = (TextAnchor)anchor;
+		sTextsStyle.alignment = anchor;
 		sTextsStyle.wordWrap = false;
 		if (tex != null)
 			sTextsStyle.imagePosition = ImagePosition.ImageLeft;
@@ -464,7 +464,7 @@ public class MenuManager : MonoBehaviour
 	public static void DrawTextRect (Rect rect, string str, float sizeY, TextAnchor anchor, Color color, bool bBackground)
 	{
 		sTextsStyle.fontSize = (int)AbsScreenY (sizeY);
-		sTextsStyle.alignment = (TextAnchor)anchor;
+		sTextsStyle.alignment = anchor;
 		sTextsStyle.wordWrap = true;
 		
 		rect = AbsScreenCoord (rect);
@@ -2025,10 +2025,10 @@ public class MenuManager : MonoBehaviour
 
 				if (dialogBackToMenu == 1) {
 					GA.API.Design.NewEvent ("Scene:Quit:" + GameManager.GetCurrentSceneLoadName());
-					GA.API.Design.NewEvent("Scene:nWave:" + GameManager.GetCurrentSceneLoadName(), (float)ZombieManager.nWave);
+					GA.API.Design.NewEvent("Scene:nWave:" + GameManager.GetCurrentSceneLoadName(), ZombieManager.nWave);
 
 					int aux = PlayerManager.GetStats().GetGemsCollected();
-					GA.API.Design.NewEvent("Scene:CollectedGems:" + GameManager.GetCurrentSceneLoadName(), (float)aux);
+					GA.API.Design.NewEvent("Scene:CollectedGems:" + GameManager.GetCurrentSceneLoadName(), aux);
 
 					sceneNameToLoad = GameManager.GetSceneLoadName (27);
 					ChangeCurrentScreen (eMenuScreen.Loading);
@@ -2109,7 +2109,7 @@ public class MenuManager : MonoBehaviour
 				
 					PlayerManager.GetStats ().AddGems (-dialog.value1);
 					
-					GA.API.Design.NewEvent ("Gems:Buy:Cost", (float)dialog.value1);
+					GA.API.Design.NewEvent ("Gems:Buy:Cost", dialog.value1);
 					
 					switch (currentScreen) {
 					case eMenuScreen.Spells:

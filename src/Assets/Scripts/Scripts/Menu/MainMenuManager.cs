@@ -33,15 +33,15 @@ public class MainMenuManager : MenuManager {
 	public override void Start () {
 		base.Start();
 		//
-		chapterSelWS.num = (int)GameManager.maxChapters;
-		maxSceneSel = (int)GameManager.maxScenes/(int)GameManager.maxChapters;
-		chapterSelWS.sel = (int)GameManager.openingChapterPlay;
+		chapterSelWS.num = GameManager.maxChapters;
+		maxSceneSel = GameManager.maxScenes/GameManager.maxChapters;
+		chapterSelWS.sel = GameManager.openingChapterPlay;
 		chapterSelWS.rect = new Rect(0.5f, 0.5f, 0.5f, 0.9f);
 		chapterSelWS.maxDistX = 0.35f;
 		chapterSelWS.minRelSize = 0.6f;
 		//
 		sceneSelWS.num = maxSceneSel;
-		sceneSelWS.sel = (int)GameManager.openingScenePlay%maxSceneSel;
+		sceneSelWS.sel = GameManager.openingScenePlay%maxSceneSel;
 		sceneSelWS.rect = new Rect(0.5f, 0.5f, 0.5f, 0.9f);
 		sceneSelWS.maxDistX = 0.35f;
 		sceneSelWS.minRelSize = 0.6f;
@@ -72,7 +72,7 @@ public class MainMenuManager : MenuManager {
 				sceneSelWS.sel = 0;
 			}
 			else {
-				sceneSelWS.sel = (int)GameManager.openingScenePlay%maxSceneSel;
+				sceneSelWS.sel = GameManager.openingScenePlay%maxSceneSel;
 			}
 			scrollX = sceneSelWS.sel*sceneSelWS.maxDistX;
 			newScrollX = scrollX;
@@ -258,7 +258,7 @@ public class MainMenuManager : MenuManager {
 		bool bIsUnlocked = true;
 		// 
 		Texture	windowTexture;
-		windowTexture = textureChapterSel[(int)id]; 
+		windowTexture = textureChapterSel[id]; 
 		int gemsToUnlock = GetPriceGemsUnlockScene(id*maxSceneSel);
 		bool bEnoughGems = (PlayerManager.GetStats().GetGems () >= gemsToUnlock);
 		string	productID = null;
@@ -278,7 +278,7 @@ public class MainMenuManager : MenuManager {
 			// Change Focused
 			if (id != chapterSelWS.sel && CheckInputUpRect(AbsInputCoord(windowRect)) && LatestInputNear()) {
 				if (Mathf.Abs(0.5f-RelScreenX(GetInputPos().x)) > windowRect.width*0.48f/relSize) {
-					SetNewScrollX((int)id*chapterSelWS.maxDistX);
+					SetNewScrollX(id*chapterSelWS.maxDistX);
 				}
 			}
 			Rect	iconRect;
@@ -318,7 +318,7 @@ public class MainMenuManager : MenuManager {
 				//
 				textPos = new Vector2(windowRect.x, windowRect.y-windowRect.height/2+0.11f*relSize);
 				string	s1 = LanguageManager.GetString(LanguageManager.eStrings.HighScore) + ":";
-				string	s2 = " " + PlayerManager.GetStats().GetHighScoreChapter((int)id).ToString("N0", LanguageManager.GetCurrentCultureInfo());//"N0" is the format for number
+				string	s2 = " " + PlayerManager.GetStats().GetHighScoreChapter(id).ToString("N0", LanguageManager.GetCurrentCultureInfo());//"N0" is the format for number
 				GUIContent	gui1 = new GUIContent(s1);
 				GUIContent	gui2 = new GUIContent(s2);
 				sTextsStyle.fontSize = (int)AbsScreenY(GetFontSize(eFontSize.Normal)*relSize);
@@ -327,7 +327,7 @@ public class MainMenuManager : MenuManager {
 				DrawText(textPos-new Vector2(gui2Size/2, 0), s1, null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorNormal, true);
 				DrawText(textPos+new Vector2(gui1Size/2, 0), s2, null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorActive, true);
 				//
-				DrawStars(new Vector2(windowRect.x, windowRect.y-0.26f*relSize), GetFontSize(eFontSize.Normal, true), PlayerManager.GetStats().GetStarsChapter((int)id));
+				DrawStars(new Vector2(windowRect.x, windowRect.y-0.26f*relSize), GetFontSize(eFontSize.Normal, true), PlayerManager.GetStats().GetStarsChapter(id));
 			}
 			else {
 				textPos = new Vector2(windowRect.x, windowRect.y-0.27f*relSize);
@@ -415,7 +415,7 @@ public class MainMenuManager : MenuManager {
 			}
 			else {
 				if (bEnoughGems) {
-					SetCurrentDialog(eDialog.UnlockWithGems, gemsToUnlock, (int)id*maxSceneSel);
+					SetCurrentDialog(eDialog.UnlockWithGems, gemsToUnlock, id*maxSceneSel);
 				}
 				else {
 					SetCurrentDialog(eDialog.NotEnoughGems);
@@ -459,11 +459,11 @@ public class MainMenuManager : MenuManager {
 		if (windowRect.x - windowRect.width/2 > 1) {
 			return;
 		}
-		bool bIsUnlocked = PlayerManager.GetStats().GetUnlockedScene((int)chapterSelWS.sel*maxSceneSel + id);
+		bool bIsUnlocked = PlayerManager.GetStats().GetUnlockedScene(chapterSelWS.sel*maxSceneSel + id);
 		//
 		Texture windowTexture;
-		windowTexture = textureSceneSel[(int)chapterSelWS.sel*maxSceneSel + id];
-		int gemsToUnlock = GetPriceGemsUnlockScene((int)chapterSelWS.sel*maxSceneSel + (int)id);
+		windowTexture = textureSceneSel[chapterSelWS.sel*maxSceneSel + id];
+		int gemsToUnlock = GetPriceGemsUnlockScene(chapterSelWS.sel*maxSceneSel + id);
 		bool bEnoughGems = (PlayerManager.GetStats().GetGems () >= gemsToUnlock);
 		// Darken Background
 		if (bDarken) {
@@ -481,7 +481,7 @@ public class MainMenuManager : MenuManager {
 			// Change Focused
 			if (id != sceneSelWS.sel && CheckInputUpRect(AbsInputCoord(windowRect)) && LatestInputNear()) {
 				if (Mathf.Abs(0.5f-RelScreenX(GetInputPos().x)) > windowRect.width*0.48f/relSize) {
-					SetNewScrollX((float)id*sceneSelWS.maxDistX);
+					SetNewScrollX(id*sceneSelWS.maxDistX);
 				}
 			}
 			Rect	iconRect;
@@ -502,7 +502,7 @@ public class MainMenuManager : MenuManager {
 			if (id == sceneSelWS.sel) {
 				if (GUIButton(buttonRect, buttonStyle, null)) {
 					if (bEnoughGems) {
-						SetCurrentDialog(eDialog.UnlockWithGems, gemsToUnlock, (int)chapterSelWS.sel*maxSceneSel + (int)id);
+						SetCurrentDialog(eDialog.UnlockWithGems, gemsToUnlock, chapterSelWS.sel*maxSceneSel + id);
 					}
 					else {
 						SetCurrentDialog(eDialog.NotEnoughGems);
@@ -519,16 +519,16 @@ public class MainMenuManager : MenuManager {
 			windowRect = sceneSelWS.rect;
 			// Level Name
 			Vector2	textPos = new Vector2(windowRect.x, windowRect.y+windowRect.height/2-0.11f*relSize);
-			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.SceneI + (int)chapterSelWS.sel*maxSceneSel + id)), null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorNormal, true);
+			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.SceneI + chapterSelWS.sel*maxSceneSel + id)), null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorNormal, true);
 			//
 			textPos.y -= GetFontSize(eFontSize.Normal, true)*0.8f*relSize;
-			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.VillageI + (int)chapterSelWS.sel*maxSceneSel + id)), null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorActive, true);
+			DrawText(textPos, LanguageManager.GetString((LanguageManager.eStrings.VillageI + chapterSelWS.sel*maxSceneSel + id)), null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorActive, true);
 			// Score or Locked Message
 			if (bIsUnlocked) {
 				//
 				textPos = new Vector2(windowRect.x, windowRect.y-windowRect.height/2+0.11f*relSize);
 				string	s1 = LanguageManager.GetString(LanguageManager.eStrings.HighScore) + ":";
-				string	s2 = " " + PlayerManager.GetStats().GetHighScoreScene((int)chapterSelWS.sel*maxSceneSel + (int)id).ToString("N0", LanguageManager.GetCurrentCultureInfo());
+				string	s2 = " " + PlayerManager.GetStats().GetHighScoreScene(chapterSelWS.sel*maxSceneSel + id).ToString("N0", LanguageManager.GetCurrentCultureInfo());
 				GUIContent	gui1 = new GUIContent(s1);
 				GUIContent	gui2 = new GUIContent(s2);
 				sTextsStyle.fontSize = (int)AbsScreenY(GetFontSize(eFontSize.Normal)*relSize);
@@ -537,7 +537,7 @@ public class MainMenuManager : MenuManager {
 				DrawText(textPos-new Vector2(gui2Size/2, 0), s1, null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorNormal, true);
 				DrawText(textPos+new Vector2(gui1Size/2, 0), s2, null, GetFontSize(eFontSize.Normal)*relSize, TextAnchor.MiddleCenter, textColorActive, true);
 				//
-				DrawStars(new Vector2(windowRect.x, windowRect.y-0.26f*relSize), GetFontSize(eFontSize.Normal, true), PlayerManager.GetStats().GetStarsScene((int)chapterSelWS.sel*maxSceneSel + (int)id));
+				DrawStars(new Vector2(windowRect.x, windowRect.y-0.26f*relSize), GetFontSize(eFontSize.Normal, true), PlayerManager.GetStats().GetStarsScene(chapterSelWS.sel*maxSceneSel + id));
 			}
 			else {
 				textPos = new Vector2(windowRect.x, windowRect.y-0.27f*relSize);
@@ -561,15 +561,15 @@ public class MainMenuManager : MenuManager {
 		sceneSelWS.sel = Mathf.Clamp (sceneSelWS.sel, 0, sceneSelWS.num - 1);
 		// Lock scroll in selectedScene
 			if (!AnyInput() && Mathf.Abs(scrollX-newScrollX) < 0.01f) {
-				SetNewScrollX((float)sceneSelWS.sel*sceneSelWS.maxDistX);
+				SetNewScrollX(sceneSelWS.sel*sceneSelWS.maxDistX);
 			}
 		// Each Window Div
 		for (int ii = 0; ii < sceneSelWS.num; ii++) {
 			if (ii != sceneSelWS.sel) {
-				WindowSceneSel((int)ii, new Rect(sceneSelWS.rect.x + ii*sceneSelWS.maxDistX - scrollX, sceneSelWS.rect.y, sceneSelWS.rect.width, sceneSelWS.rect.height), true, true, false, false);
+				WindowSceneSel(ii, new Rect(sceneSelWS.rect.x + ii*sceneSelWS.maxDistX - scrollX, sceneSelWS.rect.y, sceneSelWS.rect.width, sceneSelWS.rect.height), true, true, false, false);
 			}
 		}
-		WindowSceneSel((int)sceneSelWS.sel, new Rect(sceneSelWS.rect.x + sceneSelWS.sel*sceneSelWS.maxDistX - scrollX, sceneSelWS.rect.y, sceneSelWS.rect.width, sceneSelWS.rect.height), true, true, true, true);
+		WindowSceneSel(sceneSelWS.sel, new Rect(sceneSelWS.rect.x + sceneSelWS.sel*sceneSelWS.maxDistX - scrollX, sceneSelWS.rect.y, sceneSelWS.rect.width, sceneSelWS.rect.height), true, true, true, true);
 		// Gems
 		string	goldCounter = PlayerManager.GetStats().GetGems().ToString("N0", LanguageManager.GetCurrentCultureInfo());
 		DrawText(new Vector2(0.52f, 0.93f), goldCounter, textureMisc[(int)eTextureMisc.IconGem], GetFontSize(eFontSize.Normal), TextAnchor.MiddleLeft, textColorGems, true);
