@@ -475,7 +475,6 @@ public class InputManager : MonoBehaviour
 	{ bool bHit;
 	  float rDistance;
 	  int   iSteps = 10;
-	  CZombie result;
     
 		do
 		{ bHit = false;
@@ -502,9 +501,7 @@ public class InputManager : MonoBehaviour
 		}
 		while(bHit && iSteps>0);
 		
-		result = InputHitDeadZombie(ray, out hit);
-		
-		return result;
+		return InputHitDeadZombie(ray, out hit);
 	}
 	
 	CZombie InputHitDeadZombie(Ray ray, out RaycastHit hit)
