@@ -8,7 +8,7 @@ public class MenuTests
 	public static Session AtMainMenu(bool debugInfo = false, string prefs = null)
 	{
 		Session s = new Session(prefs, debugInfo);
-		s.Run("wait 3");
+		s.Run("wait 11");
 		if (s.Screen().Contains("button Button_Play at 1178,634"))
 		{
 			s.Tap("button Button_Play");

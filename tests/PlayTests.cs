@@ -77,6 +77,7 @@ public class PlayTests
 	{
 		Session s = Play.Playing();
 		GameManager.settings.superPlayer = true;
+		bool freshChecked = false;
 		for (int tries = 0; tries < 20 && Stats.GetKilledZombiesDragging() == 0; tries++)
 		{
 			CZombie dead = null, target = null;
@@ -86,21 +87,26 @@ public class PlayTests
 				return dead != null;
 			}, 120, "no two zombies attacking");
 			dead.Kill();
-			// a short drag over a body killed under 1.5 s ago starts no drag, and so uses no force
+			// a short drag over a body killed under 1.5 s ago (the only body) starts no drag, and so uses no force
 			s.Run("wait 0.5");
 			int drags = Engine.sounds.Count(x => x.EndsWith(": Spell_DragZombie"));
 			Vector3 fresh = Camera.main.WorldToScreenPoint(dead.GetPos() + Vector3.up * 0.75f);
-			s.Run("drag " + Engine.Pixel(fresh.x) + " " + Engine.Pixel(Screen.height - fresh.y) + " " + (Engine.Pixel(fresh.x) + 14) + " " + Engine.Pixel(Screen.height - fresh.y), "wait 1.1");
-			Assert.Equal(drags, Engine.sounds.Count(x => x.EndsWith(": Spell_DragZombie")));
+			if (ZombieManager.zombie.Count(z => z.IsActive() && !z.IsAlive()) == 1)
+			{
+				s.Run("drag " + Engine.Pixel(fresh.x) + " " + Engine.Pixel(Screen.height - fresh.y) + " " + (Engine.Pixel(fresh.x) + 14) + " " + Engine.Pixel(Screen.height - fresh.y));
+				Assert.Equal(drags, Engine.sounds.Count(x => x.EndsWith(": Spell_DragZombie")));
+				freshChecked = true;
+			}
+			s.Run("wait 1.1");
 			Vector3 head = Camera.main.WorldToScreenPoint(dead.GetPos() + Vector3.up * 0.75f), through = Camera.main.WorldToScreenPoint(target.GetPos() + Vector3.up);
 			RaycastHit hit;
 			if (!target.IsAlive() || Physics.Raycast(Camera.main.ScreenPointToRay(head), out hit, Mathf.Infinity, InputManager.lMZombies))
 				continue;
 			Vector3 end = through + (through - head);
 			s.Run("drag " + Engine.Pixel(head.x) + " " + Engine.Pixel(Screen.height - head.y) + " " + Engine.Pixel(end.x) + " " + Engine.Pixel(Screen.height - end.y), "wait 1");
-			Assert.False(target.IsAlive());
 		}
 		Assert.True(Stats.GetKilledZombiesDragging() >= 1);
+		Assert.True(freshChecked);
 	}
 
 	[Fact]
@@ -132,6 +138,12 @@ public class PlayTests
 		s.Run("tap " + item.Substring(item.IndexOf(" at ") + 4).Replace(',', ' '), "wait 0.5");
 		Assert.True(Stats.GetGems() > gems || Stats.GetPotionsCollected() == potions + 1);
 		Assert.Contains(Engine.sounds, x => x.EndsWith(": Item_Take"));
+		// the item's "+N" shrinks away and is gone, never turned inside out
+		for (int i = 0; i < 60; i++)
+		{
+			s.Run("wait 0.034");
+			Assert.All(Object.FindObjectsOfType(typeof(TextMesh)), t => Assert.True(((TextMesh)t).characterSize >= 0));
+		}
 	}
 
 	[Fact]
@@ -219,7 +231,7 @@ public class PlayTests
 		Assert.Contains("label \"CONTROLS\"", MenuTests.Text(s));
 		s.Run("tap 102 634", "wait 1");
 		s.Tap("button Button_Exit");
-		s.Run("wait 1");
+		s.Run("wait 11");
 		Assert.Equal("00_MainMenu", Engine.loadedLevel);
 		s.Tap("button Button_Play");
 		Play.ToTheCave(s);

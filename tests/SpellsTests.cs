@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -64,6 +65,8 @@ public class SpellsTests
 		if (spell == "BlackHole") Assert.Empty(Live());
 	}
 
+	static AudioSource HeadSound(CZombie z) { return (AudioSource)typeof(CZombie).GetField("headAS", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(z); }
+
 	[Fact]
 	public void SlowdownAndParalysisHoldTheZombies()
 	{
@@ -72,6 +75,14 @@ public class SpellsTests
 		s.Run("tap " + s.At("texture IconSpellSlowdown "));
 		Assert.True(PlayerManager.bSlowdownActive);
 		Assert.All(Live(), z => Assert.True(z.bSlowdown));
+		// a slowed zombie killed cries at its slowed pitch
+		CZombie slowed = Live()[0];
+		s.Run("wait 0.5");
+		float pitch = HeadSound(slowed).pitch;
+		Assert.True(pitch < 1);
+		s.Run("tap " + Screen(slowed.GetPos() + Vector3.up));
+		Assert.False(slowed.IsAlive());
+		Assert.Equal(pitch, HeadSound(slowed).pitch);
 		s.Run("tap " + s.At("texture IconSpellParalysis "));
 		Assert.All(Live(), z => Assert.True(z.bParalysis));
 		CZombie z0 = Live()[0];

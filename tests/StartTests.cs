@@ -1,13 +1,23 @@
+using System.Globalization;
 using System.IO;
 using Xunit;
 
 public class StartTests
 {
+	// on a Turkish device, where the game falls back to English: its labels are upper-cased in English
 	[Fact]
 	public void FirstStartShowsFirstTimeScreenThenHelpThenMainMenu()
 	{
+		CultureInfo device = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+		try { FirstStart(); }
+		finally { CultureInfo.CurrentCulture = device; }
+	}
+
+	static void FirstStart()
+	{
 		Session s = new Session();
-		s.Run("wait 3");
+		s.Run("wait 11");
 		string screen = string.Join("\n", s.Screen());
 		Assert.Contains("IN A DARK ENVIRONMENT AND IN SILENCE", screen);
 		Assert.Contains("THIS GAME REQUIRES A POWERFUL DEVICE", screen);
@@ -28,7 +38,7 @@ public class StartTests
 	public void SettingsBackSavesAndNextStartOpensMainMenu()
 	{
 		Session s = new Session();
-		s.Run("wait 3");
+		s.Run("wait 11");
 		s.Tap("button Button_Play");
 		s.Tap("button Button_Back");
 		Assert.False(File.Exists(s.prefs));
@@ -37,6 +47,9 @@ public class StartTests
 		Assert.True(File.Exists(s.prefs));
 		Session again = new Session(s.prefs);
 		again.Run("wait 2");
+		Assert.Contains("label \"LOADING...\"", string.Join("\n", again.Screen()));
+		Assert.DoesNotContain("button Button_Settings", string.Join("\n", again.Screen()));
+		again.Run("wait 9");
 		Assert.Contains("button Button_Settings", string.Join("\n", again.Screen()));
 	}
 
@@ -44,7 +57,7 @@ public class StartTests
 	public void EscapeOnMainMenuAsksToExitAndOkQuits()
 	{
 		Session s = new Session();
-		s.Run("wait 3");
+		s.Run("wait 11");
 		s.Tap("button Button_Play");
 		s.Tap("button Button_Back");
 		s.Run("key escape", "wait 1");

@@ -15,7 +15,7 @@ public class Item3DText : MonoBehaviour {
 		if (GameManager.TimePassed(time) > 1.75f) {
 			TextMesh text = gameObject.transform.gameObject.GetComponent<TextMesh>();
 			if (text.characterSize > 0) {
-				text.characterSize -= Time.deltaTime * 8f;
+				text.characterSize = Mathf.Max(0, text.characterSize - Time.deltaTime * 8f);
 			}
 		}	
 	}

@@ -722,10 +722,10 @@ public class CZombie {
 		ZombieManager.deadZombieScene++;
 
 		// change sound object to dead object and updates pitch
+		footASDead.pitch = footAS.pitch;
 		footAS = footASDead;
-		footAS.pitch = footASDead.pitch;
+		headASDead.pitch = headAS.pitch;
 		headAS = headASDead;
-		headAS.pitch = headASDead.pitch;
 
 		// zombie died sound
 		if (zData.zClass == ZombieData.eZClass.Witch) {

@@ -280,7 +280,7 @@ public class PlayerManager : MonoBehaviour
 				float		dist=(pos-Camera.main.transform.position).magnitude;
 				if(dist<3.0f)
 				{
-					pos=(pos-Camera.main.transform.position).normalized*3.0f;
+					pos=Camera.main.transform.position+(pos-Camera.main.transform.position).normalized*3.0f;
 					if(pos.y<1.0f)
 						pos.y=1.0f;
 				}

@@ -171,7 +171,7 @@ public class ZombieManager : MonoBehaviour {
 		if (maxWavesDest > 10)
 			maxWavesDest = 10;
 		for (int j = 0; j < maxWavesDest; j++) {
-			for (int i = 0; i < maxZombiesWave; i++) {
+			for (int i = 0; i < zombieWaves.GetMaxZombieWave(j); i++) {
 				zg = zombieWaves.GetZombieData(j, i);
 				zd = masterCharacterGObj[(int)zg.type].GetComponent("ZombieData") as ZombieData;
 				if (zd.zClass == ZombieData.eZClass.Witch) {

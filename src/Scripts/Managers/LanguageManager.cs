@@ -1958,7 +1958,7 @@ public class LanguageManager : MonoBehaviour {
 		eLanguageSupported language = GetCurrentLanguage();
 		string ret = stringStore[(int)language][(int)id];
 		if (ret != null) {
-			ret = ret.ToUpper();
+			ret = ret.ToUpper(GetCultureInfo(language));
 		}
 		return ret;
 	}

@@ -140,7 +140,6 @@ public class MainMenuManager : MenuManager {
 	//**************************************** SCREENS
 	private void MenuScreenMain() {
 		float	timePassed = GameManager.TimePassed(timeIniLogoScroll);
-		timePassed = 11.0f;
 		if (!bIniTimePassed) {
 			if (timePassed > maxIniTime) {
 				bIniTimePassed = true;
