@@ -89,10 +89,10 @@ public class PlayTests
 			dead.Kill();
 			// a short drag over a body killed under 1.5 s ago (the only body) starts no drag, and so uses no force
 			s.Run("wait 0.5");
-			int drags = Engine.sounds.Count(x => x.EndsWith(": Spell_DragZombie"));
-			Vector3 fresh = Camera.main.WorldToScreenPoint(dead.GetPos() + Vector3.up * 0.75f);
 			if (ZombieManager.zombie.Count(z => z.IsActive() && !z.IsAlive()) == 1)
 			{
+				int drags = Engine.sounds.Count(x => x.EndsWith(": Spell_DragZombie"));
+				Vector3 fresh = Camera.main.WorldToScreenPoint(dead.GetPos() + Vector3.up * 0.75f);
 				s.Run("drag " + Engine.Pixel(fresh.x) + " " + Engine.Pixel(Screen.height - fresh.y) + " " + (Engine.Pixel(fresh.x) + 14) + " " + Engine.Pixel(Screen.height - fresh.y));
 				Assert.Equal(drags, Engine.sounds.Count(x => x.EndsWith(": Spell_DragZombie")));
 				freshChecked = true;

@@ -47,8 +47,9 @@ public class StartTests
 		Assert.True(File.Exists(s.prefs));
 		Session again = new Session(s.prefs);
 		again.Run("wait 2");
-		Assert.Contains("label \"LOADING...\"", string.Join("\n", again.Screen()));
-		Assert.DoesNotContain("button Button_Settings", string.Join("\n", again.Screen()));
+		string loading = MenuTests.Text(again);
+		Assert.Contains("label \"LOADING...\"", loading);
+		Assert.DoesNotContain("button Button_Settings", loading);
 		again.Run("wait 9");
 		Assert.Contains("button Button_Settings", string.Join("\n", again.Screen()));
 	}
